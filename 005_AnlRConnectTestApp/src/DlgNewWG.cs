@@ -1,0 +1,150 @@
+using RConnect.Definitions.Anl;
+using System;
+using System.Windows.Forms;
+
+namespace AnlRConnectTestApp
+{
+    public partial class DlgNewWG : DevExpress.XtraEditors.XtraForm
+    {
+        private IAnlWirtschaftsjahr _wj;
+
+        public DlgNewWG(IAnlWirtschaftsjahr wj)
+        {
+            this._wj = wj;
+
+            InitializeComponent();
+
+            comboSonderAfA.Properties.Items.Add(SonderAfAArt.SonderAfAArtKeine);
+            comboSonderAfA.Properties.Items.Add(SonderAfAArt.SonderAfAArtVoll);
+            comboSonderAfA.Properties.Items.Add(SonderAfAArt.SonderAfAArtFest);
+            comboSonderAfA.Properties.Items.Add(SonderAfAArt.SonderAfAArtDegressiv);
+
+            comboAfAAusweis.Properties.Items.Add(AfAAusweis.AfAAusweisSaldiert);
+            comboAfAAusweis.Properties.Items.Add(AfAAusweis.AfAAusweisBrutto);
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            ulong fibuKonto = 0;
+            // Unparseable text, including the designer's placeholder labels, leaves the value at
+            // 0.
+            ulong.TryParse(txtFibuKonto.Text, out fibuKonto);
+
+            ulong nummer = 0;
+            ulong.TryParse(txtAnlNummer.Text, out nummer);
+
+            ulong zusatznummer = 0;
+            ulong.TryParse(txtZusatznummer.Text, out zusatznummer);
+
+            uint bkVariante = 0;
+            uint.TryParse(txtBKVariante.Text, out bkVariante);
+
+            IWirtschaftsgut wg = null;
+            // The asset may stay null, and then nothing below runs, but the dialog still closes
+            // with OK.
+            this._wj.WirtschaftsgutVerwaltung.CreateWirtschaftsgut(fibuKonto, nummer, zusatznummer, bkVariante, out wg);
+            if (wg != null)
+            {
+                wg.BeginUpdate();
+
+                // Anschaffungsdatum setzen
+
+                DateTime anschaffungsDatum;
+                // If parsing fails, the date stays DateTime.MinValue, and the cost movement below
+                // still receives it.
+                if (DateTime.TryParse(txtAnschaffung.Text, out anschaffungsDatum))
+                    wg.SetAnschaffungsDatum(anschaffungsDatum);
+
+                // Bezeichnung setzen
+
+                wg.SetBezeichnung(txtBezeichnung.Text);
+                wg.SetKurzBezeichnung(txtBezeichnung.Text);
+
+                // AKHK
+                decimal akhk = 0;
+                if (decimal.TryParse(txtAKHK.Text, out akhk))
+                {
+                    // Movements are filtered to the fiscal year from its start to its end.
+                    BewegungenFilter filter = new BewegungenFilter(this._wj.Beginn, this._wj.Ende);
+                    IBewegungenVerwaltung bverw = wg.GetBewegungenVerwaltung(filter);
+                    IBewegung irgendeineBewegung = null;
+                    bverw.CreateBewegung(BuchungTyp.BuchungTypAnschHK, anschaffungsDatum, ref irgendeineBewegung);
+                    irgendeineBewegung.BetragAKHK = akhk;
+                    bverw.SaveBewegung(irgendeineBewegung);
+                }
+
+                // NDak
+                uint ndAk = 0;
+                if (uint.TryParse(txtNutzungsdauer.Text, out ndAk))
+                    wg.SetNutzdauer(ndAk);
+
+                // Afa-Ausweis
+                AfAAusweis ausweis = AfAAusweis.AfAAusweisSaldiert;
+
+                // With no selection, the saldiert display is used.
+                if (comboAfAAusweis.EditValue != null)
+                    ausweis = (AfAAusweis)comboAfAAusweis.EditValue;
+
+                wg.SetAfAAusweis(ausweis);
+
+                // Settings are carried forward from the fiscal-year start before the recalculation
+                // and commit.
+                wg.TrageEinstellungenInFolgejahreVor(this._wj.Beginn);
+
+                wg.BerechneNeu(null, null);
+
+                wg.CommitUpdate();
+
+                // SonderAfA
+
+                SonderAfAArt SAfAArt = SonderAfAArt.SonderAfAArtKeine;
+
+                if (comboSonderAfA.EditValue != null)
+                    SAfAArt = (SonderAfAArt)comboSonderAfA.EditValue;
+
+                // SonderAfA is checked only after the type is set. The block runs only when it
+                // exists and a BGZ value was entered.
+                wg.BeginUpdate();
+                wg.SetSonderAfAArt(SAfAArt);
+
+
+                if (wg.SonderAfA != null && txtBGZ.EditValue != null)
+                {
+                    wg.SonderAfA.SetBeschreibung("Testbeschreibung");
+                    wg.SonderAfA.SetName(txtSAfABezeichnung.Text);
+                    // Non-numeric input throws FormatException, which is not caught here.
+                    wg.SonderAfA.SetBGZ(Convert.ToInt32(txtBGZ.EditValue));
+                    wg.SonderAfA.SetSonderAfASatz(Convert.ToDouble(txtSAfASatz.EditValue));
+                    DateTime safaDatum = wg.GetAnschaffungsDatum();
+                    // Five yearly amounts are dated from the acquisition date plus 0 to 4 years.
+                    // For example, 2020-03-15 gives 2020-03-15 through 2024-03-15.
+                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA1.Text), safaDatum);
+                    safaDatum = safaDatum.AddYears(1);
+                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA2.Text), safaDatum);
+                    safaDatum = safaDatum.AddYears(1);
+                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA3.Text), safaDatum);
+                    safaDatum = safaDatum.AddYears(1);
+                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA4.Text), safaDatum);
+                    safaDatum = safaDatum.AddYears(1);
+                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA5.Text), safaDatum);
+
+                    
+                }
+
+
+
+                wg.CommitUpdate();
+
+                // A separate update recalculates after the special depreciation has been
+                // committed.
+                wg.BeginUpdate();
+                wg.BerechneNeu(null, null);
+                wg.CommitUpdate();
+            }
+
+
+            this.DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}
