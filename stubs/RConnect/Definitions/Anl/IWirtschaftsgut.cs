@@ -1,0 +1,7 @@
+// Stand-in: part of the host product's business-object API (RConnect), see stubs/RConnect.
+namespace RConnect.Definitions.Anl
+{
+  public interface IWirtschaftsgut
+  {
+  }
+}
