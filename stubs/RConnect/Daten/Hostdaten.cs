@@ -64,7 +64,11 @@ namespace RConnect.Daten
     public uint AktuellerMandant { get; set; }
     public string Benutzer { get; set; } = "";
     /// <summary>
-    /// Rechte je Pfad ("ANL" + " | " + Objekt), als Name von ObjectAccess.
+    /// Ob der Host Benutzerrechte prüft; ohne Prüfung gilt jeder Benutzer als ADMIN.
+    /// </summary>
+    public bool Berechtigungspruefung { get; set; }
+    /// <summary>
+    /// Rechte je Objektpfad (z. B. "Stammdaten | Anlagenbuchhaltung | AfA-Vorbelegung"), als Name von ObjectAccess.
     /// </summary>
     public Dictionary<string, string> Rechte { get; set; } = new Dictionary<string, string>();
     public List<Mandant> Mandanten { get; set; } = new List<Mandant>();
