@@ -1,7 +1,4 @@
 using Dorrinex.BusinessModel.Anl.AnlConnect;
-using Dorrinex.BusinessModel.Anl.AnlText;
-using Dorrinex.BusinessModel.ItemConfiguration;
-using Dorrinex.BusinessModel.WebApp.WebAppConnect;
 using Dorrinex.Diagnostics;
 using Dorrinex.Framework.Base;
 using System;

@@ -397,7 +397,7 @@ namespace Common.Business.Anl.Inventur
                         inventur.SetBezeichnung("Inventur");
                     }
 
-                    inventur.SetStatus(InventurStatusEnum.InventurStatus_Offen);
+                    inventur.SetStatus(InventurStatusEnum.Offen);
                     foreach (var wg in importData.WgListe)
                     {
                         var entry = inventur.Find(wg.Fibukonto, wg.Anlagennummer, wg.Zusatznummer);
@@ -419,7 +419,7 @@ namespace Common.Business.Anl.Inventur
                         {
                             if (entry.BeginUpdate(inventur.GetContext()) == 0)
                             {
-                                entry.SetStatus(InventurEintragStatusEnum.Status_Ok);
+                                entry.SetStatus(InventurEintragStatusEnum.Vorhanden);
                                 if (wg.ErfassungsDatum != null)
                                 {
                                     entry.SetDatumErfasst((DateTime)wg.ErfassungsDatum);
@@ -470,7 +470,7 @@ namespace Common.Business.Anl.Inventur
                     inventur.SetBezeichnung("Inventur");
                 }
 
-                inventur.SetStatus(InventurStatusEnum.InventurStatus_Offen);
+                inventur.SetStatus(InventurStatusEnum.Offen);
                 foreach (var wg in wgOhneWirtschaftsgutListe)
                 {
                     // Each unlabelled row creates a record and an entry that share one key, which
@@ -487,7 +487,7 @@ namespace Common.Business.Anl.Inventur
                         entry.SetEintragKey(key);
                         entry.SetMenge(wg.Menge);
                         entry.SetKommentar(wg.Kommentar);
-                        entry.SetStatus(InventurEintragStatusEnum.Status_Ok);
+                        entry.SetStatus(InventurEintragStatusEnum.Vorhanden);
                         if (wg.ErfassungsDatum != null)
                         {
                             entry.SetDatumErfasst((DateTime) wg.ErfassungsDatum);
