@@ -8,6 +8,7 @@ using RConnect.Definitions.Anl;
 using Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung.ModelView;
 using AfAArt = Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung.ModelView.AfAArt;
 using AfAArtTyp = RConnect.Definitions.Anl.AfAArt;
+using IAnlWirtschaftsjahr = Dorrinex.BusinessModel.Anl.AnlConnect.IAnlWirtschaftsjahr;
 
 namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung.Business
 {

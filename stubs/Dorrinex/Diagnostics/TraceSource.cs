@@ -16,6 +16,14 @@ namespace Dorrinex.Diagnostics
     }
 
     /// <summary>
+    /// Mono's own TraceInformation reaches no listener; this one writes the line like TraceEvent.
+    /// </summary>
+    public new void TraceInformation(string message)
+    {
+      TraceEvent(TraceEventType.Information, 0, message);
+    }
+
+    /// <summary>
     /// Every line written by any trace source; a DebugConsole shows them while it is open.
     /// </summary>
     public static event Action<string> ZeileGeschrieben;
