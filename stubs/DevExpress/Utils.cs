@@ -36,9 +36,7 @@ namespace DevExpress.Utils
   public enum FormatType
   {
     None,
-    Numeric,
-    DateTime,
-    Custom
+    Numeric
   }
 
   /// <summary>
@@ -83,12 +81,7 @@ namespace DevExpress.Data
   public enum UnboundColumnType
   {
     Bound,
-    Integer,
-    Decimal,
-    DateTime,
-    String,
-    Boolean,
-    Object
+    String
   }
 
   public enum ColumnSortOrder

@@ -458,8 +458,16 @@ namespace DevExpress.XtraEditors
     }
   }
 
+  /// <summary>
+  /// A label that sizes itself to its text.
+  /// </summary>
   public class LabelControl : Label
   {
+    public LabelControl()
+    {
+      AutoSize = true;
+    }
+
     public AppearanceObject Appearance { get; } = new AppearanceObject();
   }
 

@@ -705,9 +705,17 @@ namespace DevExpress.XtraGrid.Views.Grid
           eigenschaften = TypeDescriptor.GetProperties(_daten[0]);
         }
         int sichtbar = 0;
-        foreach (PropertyDescriptor eigenschaft in eigenschaften)
+        InitTiefe++;
+        try
         {
-          Columns.Add(new GridColumn { FieldName = eigenschaft.Name, Caption = eigenschaft.DisplayName, VisibleIndex = sichtbar++ });
+          foreach (PropertyDescriptor eigenschaft in eigenschaften)
+          {
+            Columns.Add(new GridColumn { FieldName = eigenschaft.Name, Caption = eigenschaft.DisplayName, VisibleIndex = sichtbar++ });
+          }
+        }
+        finally
+        {
+          InitTiefe--;
         }
       }
     }
