@@ -7,7 +7,8 @@ namespace Common.App.Anl.Inventur
     /// <summary>
     /// Filter of the inventory view. Konten and Standorte are text lists of numbers separated by
     /// ';', for example "420;480"; an empty list does not filter. Every change is reported through
-    /// PropertyChanged, so bound controls and the view follow it.
+    /// PropertyChanged and through the property's own Changed event, so bound controls and the view
+    /// follow it; bindings that do not listen to INotifyPropertyChanged (Mono's) use the events.
     /// </summary>
     public class Filter : INotifyPropertyChanged
     {
@@ -17,6 +18,10 @@ namespace Common.App.Anl.Inventur
         private bool mitKommentar;
 
         public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler KontenChanged;
+        public event EventHandler StandorteChanged;
+        public event EventHandler MitAbweichungenChanged;
+        public event EventHandler MitKommentarChanged;
 
         /// <summary>
         /// FiBu-Konten, z. B. "420;480"
@@ -24,7 +29,7 @@ namespace Common.App.Anl.Inventur
         public string Konten
         {
             get { return konten; }
-            set { SetValue(ref konten, value ?? "", nameof(Konten)); }
+            set { SetValue(ref konten, value ?? "", nameof(Konten), KontenChanged); }
         }
 
         /// <summary>
@@ -33,7 +38,7 @@ namespace Common.App.Anl.Inventur
         public string Standorte
         {
             get { return standorte; }
-            set { SetValue(ref standorte, value ?? "", nameof(Standorte)); }
+            set { SetValue(ref standorte, value ?? "", nameof(Standorte), StandorteChanged); }
         }
 
         /// <summary>
@@ -42,7 +47,7 @@ namespace Common.App.Anl.Inventur
         public bool MitAbweichungen
         {
             get { return mitAbweichungen; }
-            set { SetValue(ref mitAbweichungen, value, nameof(MitAbweichungen)); }
+            set { SetValue(ref mitAbweichungen, value, nameof(MitAbweichungen), MitAbweichungenChanged); }
         }
 
         /// <summary>
@@ -51,7 +56,7 @@ namespace Common.App.Anl.Inventur
         public bool MitKommentar
         {
             get { return mitKommentar; }
-            set { SetValue(ref mitKommentar, value, nameof(MitKommentar)); }
+            set { SetValue(ref mitKommentar, value, nameof(MitKommentar), MitKommentarChanged); }
         }
 
         /// <summary>
@@ -91,12 +96,13 @@ namespace Common.App.Anl.Inventur
             return liste.Trim().Length == 0 ? nummer.ToString() : liste.TrimEnd(';', ' ') + ";" + nummer;
         }
 
-        private void SetValue<T>(ref T field, T value, string propertyName)
+        private void SetValue<T>(ref T field, T value, string propertyName, EventHandler changed)
         {
             if (!Equals(field, value))
             {
                 field = value;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+                changed?.Invoke(this, EventArgs.Empty);
             }
         }
     }

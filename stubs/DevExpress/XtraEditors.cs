@@ -1,7 +1,6 @@
 // Stand-in: the DevExpress editors (XtraForm, buttons, TextEdit, ButtonEdit, ComboBoxEdit, CheckEdit, RadioGroup, labels, panels, dialogs), each on the WinForms control that does the same work.
 using System;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -225,14 +224,22 @@ namespace DevExpress.XtraEditors
       }
       foreach (EditorButton editorButton in Properties.Buttons)
       {
+        // The button is as high as the text line; its sign is drawn by hand, since a button's
+        // own text does not fit.
+        string zeichen = editorButton.Kind == ButtonPredefines.Combo ? "\u25BE" : "...";
         Button button = new Button
         {
-          Text = editorButton.Kind == ButtonPredefines.Combo ? "\u25BC" : "...",
           Dock = DockStyle.Right,
-          Width = 20,
+          Width = 22,
+          FlatStyle = FlatStyle.Flat,
+          Padding = Padding.Empty,
+          BackColor = SystemColors.Control,
           Cursor = Cursors.Default,
           TabStop = false
         };
+        button.FlatAppearance.BorderColor = SystemColors.ControlDark;
+        button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, zeichen, Font, ((Control)s).ClientRectangle, SystemColors.ControlText,
+          TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
         EditorButton eb = editorButton;
         button.Click += (s, e) => PerformClick(eb);
         Controls.Add(button);

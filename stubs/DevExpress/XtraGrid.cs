@@ -270,7 +270,7 @@ namespace DevExpress.XtraGrid.Views.Grid
   /// header row above each group. Data row handles count the data rows in display order from 0;
   /// group rows have the handles -1, -2, ...
   /// </summary>
-  public class GridView : BaseView
+  public partial class GridView : BaseView
   {
     /// <summary>
     /// One row of the display: a data row (Handle >= 0) or a group header.
@@ -562,6 +562,7 @@ namespace DevExpress.XtraGrid.Views.Grid
       DataGridView tabelle = GridControl.Tabelle;
       tabelle.CellValueNeeded += Tabelle_CellValueNeeded;
       tabelle.CellPainting += Tabelle_CellPainting;
+      tabelle.CellFormatting += Tabelle_CellFormatting;
       tabelle.RowPostPaint += Tabelle_RowPostPaint;
       tabelle.CurrentCellChanged += Tabelle_CurrentCellChanged;
       tabelle.ColumnHeaderMouseClick += Tabelle_ColumnHeaderMouseClick;
@@ -604,7 +605,7 @@ namespace DevExpress.XtraGrid.Views.Grid
       }
 
       int fokusDatenIndex = GetDataSourceRowIndex(_focusedRowHandle);
-      int fokusGruppe = IsGroupRow(_focusedRowHandle) ? _focusedRowHandle : 0;
+      int fokusGruppe = IsGroupRow(_focusedRowHandle) ? _focusedRowHandle : GridControl.InvalidRowHandle;
 
       DatenLesen(grid.DataSource);
 

@@ -24,7 +24,7 @@ namespace Common.App.Anl.Inventur.Tests
         private readonly string ordner = Path.Combine(Path.GetTempPath(), "inventur-" + Guid.NewGuid().ToString("N"));
         private readonly Queue<Action<Form>> antworten = new Queue<Action<Form>>();
         private readonly List<string> unbeantwortet = new List<string>();
-        private Form zuletzt;
+        private readonly HashSet<Form> beantwortet = new HashSet<Form>();
         private InventurDlg dlg;
 
         public InventurDlgTests()
@@ -48,18 +48,13 @@ namespace Common.App.Anl.Inventur.Tests
         #region Hilfen
 
         /// <summary>
-        /// Hands each newly topmost modal form to the next answer; a form without answer is
+        /// Hands each new topmost modal form once to the next answer; a form without answer is
         /// closed and remembered.
         /// </summary>
         private void Antworten(object sender, EventArgs e)
         {
             Form oben = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
-            if (oben == zuletzt)
-            {
-                return;
-            }
-            zuletzt = oben;
-            if (oben == null)
+            if (oben == null || !beantwortet.Add(oben))
             {
                 return;
             }
@@ -106,12 +101,18 @@ namespace Common.App.Anl.Inventur.Tests
             return form => All(form).OfType<Button>().First(button => button.DialogResult == antwort || button.Text == antwort.ToString()).PerformClick();
         }
 
-        private static Action<Form> ExportPfad(string pfad)
+        /// <summary>
+        /// Tries the paths in turn while the export dialog stays open.
+        /// </summary>
+        private static Action<Form> ExportPfad(params string[] pfade)
         {
             return form =>
             {
-                Suche<ButtonEdit>(form).Text = pfad;
-                Suche<SimpleButton>(form).PerformClick();
+                foreach (string pfad in pfade.TakeWhile(pfad => form.Visible))
+                {
+                    Suche<ButtonEdit>(form).Text = pfad;
+                    Suche<SimpleButton>(form).PerformClick();
+                }
             };
         }
 
@@ -180,7 +181,7 @@ namespace Common.App.Anl.Inventur.Tests
             Klick(dlg, "btnExportCsv", ExportPfad(""));
             Assert.Equal("Letzter Export: -", Suche(dlg, "labelLetzterExport").Text);
 
-            Klick(dlg, "btnExportCsv", ExportPfad(Path.Combine(ordner, "fehlt", "inventur.csv")), Antwort(DialogResult.OK), ExportPfad(csv));
+            Klick(dlg, "btnExportCsv", ExportPfad(Path.Combine(ordner, "fehlt", "inventur.csv"), csv), Antwort(DialogResult.OK));
             Assert.Contains(";\"Drehmaschine\";", File.ReadAllText(csv));
             Assert.StartsWith("Letzter Export: " + DateTime.Now.ToString("dd.MM.yyyy"), Suche(dlg, "labelLetzterExport").Text);
 
@@ -274,7 +275,6 @@ namespace Common.App.Anl.Inventur.Tests
                 Suche<ListBox>(form).SelectedIndex = 0;
                 Antwort(DialogResult.OK)(form);
             });
-            Console.Error.WriteLine("DBG rows " + string.Join("|", Zeilen().Select(z => z.DorrinexFibukonto)) + " unb " + string.Join(",", unbeantwortet));
             Assert.Equal("420", Suche(settings, "txtKonten").Text);
             Assert.All(Zeilen(), entry => Assert.Equal(420UL, entry.DorrinexFibukonto));
 
