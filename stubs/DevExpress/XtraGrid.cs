@@ -566,6 +566,7 @@ namespace DevExpress.XtraGrid.Views.Grid
       tabelle.RowPostPaint += Tabelle_RowPostPaint;
       tabelle.CurrentCellChanged += Tabelle_CurrentCellChanged;
       tabelle.ColumnHeaderMouseClick += Tabelle_ColumnHeaderMouseClick;
+      tabelle.CellContentClick += Tabelle_CellContentClick;
       Aufbauen(true);
     }
 
@@ -745,12 +746,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         _angezeigt = Columns.Where(c => c.Visible && !_gruppen.Contains(c)).OrderBy(c => c.VisibleIndex).ToList();
         foreach (GridColumn column in _angezeigt)
         {
-          DataGridViewTextBoxColumn spalte = new DataGridViewTextBoxColumn
+          DataGridViewColumn spalte = SpalteAnlegen(column, new DataGridViewTextBoxColumn
           {
             HeaderText = SpaltenText(column),
             Width = Math.Max(column.Width, Math.Max(column.MinWidth, 20)),
             SortMode = DataGridViewColumnSortMode.Programmatic
-          };
+          });
           tabelle.Columns.Add(spalte);
           spalte.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
             : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
