@@ -87,10 +87,14 @@ namespace Common.App.Anl.Inventur
             // The chosen stocktake stays chosen while it exists, otherwise all are shown.
             comboBoxEditInventur.SelectedIndex = Math.Max(0, items.FindIndex(item => !item.ShowAll && item.UUID == uuid));
 
+            ExportDatumAnzeigen();
+            ZeilenAnzeigen();
+        }
+
+        private void ExportDatumAnzeigen()
+        {
             DateTime? letzterExport = worker.GetLastInventarDatenExportDate();
             labelLetzterExport.Text = "Letzter Export: " + (letzterExport.HasValue ? letzterExport.Value.ToString("dd.MM.yyyy HH:mm") : "-");
-
-            ZeilenAnzeigen();
         }
 
         /// <summary>
@@ -172,7 +176,7 @@ namespace Common.App.Anl.Inventur
             {
                 worker.ExportToJson(letzterExportPfad);
             }
-            InventurLaden();
+            ExportDatumAnzeigen();
             labelStatus.Text = "Exportiert: " + letzterExportPfad;
         }
 

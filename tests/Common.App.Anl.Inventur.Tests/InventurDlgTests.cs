@@ -209,6 +209,8 @@ namespace Common.App.Anl.Inventur.Tests
             zeilen.Add(string.Join(";", laptop));
             File.WriteAllLines(csv, zeilen);
 
+            // Mono's file dialog hangs in a remembered folder that no longer exists; start it here.
+            ((FileDialog)typeof(InventurDlg).GetField("openFileDialogImport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg)).InitialDirectory = ordner;
             Klick(dlg, "btnImportCsv", form =>
             {
                 All(form).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = csv;
