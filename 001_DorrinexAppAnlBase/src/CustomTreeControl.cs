@@ -202,7 +202,7 @@ namespace Dorrinex.App.Anl.Base
 				// Only positive ids can have format rows. The lookup uses the primary key set in
 				// the constructor.
 				long id = Convert.ToInt64(node.GetValue(DATA_COL_ROW_ID));
-				if(id > 0)
+				if(id > 0 && _formatTable != null)
 					formatRow = _formatTable.Rows.Find(new object[] { id, colFieldName });
 			}
 			return formatRow;
@@ -361,7 +361,7 @@ namespace Dorrinex.App.Anl.Base
 
 			long id = Convert.ToInt64(ri.Node.GetValue(MyTreeList.DATA_COL_ROW_ID));
 
-			if (id != 0)
+			if (id != 0 && ((MyTreeList)TreeList).FormatTable != null)
 			{
 				var reoCol = ((MyTreeList)TreeList).FormatTable.Rows.Find(new object[] 
 					{ 
@@ -473,7 +473,7 @@ namespace Dorrinex.App.Anl.Base
 
 			long id = Convert.ToInt64(ri.Node.GetValue(MyTreeList.DATA_COL_ROW_ID));
 
-			if (id != 0)
+			if (id != 0 && ((MyTreeList) treeList).FormatTable != null)
 			{
 				var reoCol = ((MyTreeList) treeList).FormatTable.Rows.Find(new object[] 
 				{ 

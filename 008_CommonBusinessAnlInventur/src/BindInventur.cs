@@ -334,9 +334,7 @@ namespace Common.Business.Anl.Inventur
                                     {
                                         anlInventurEintrag.SetFibukonto(fibukonto);
                                         anlInventurEintrag.SetAnlagennummer(anlnummer);
-                                        // The additional number is always written as 0, regardless
-                                        // of DorrinexZusatzNummer.
-                                        anlInventurEintrag.SetZusatznummer(0);
+                                        anlInventurEintrag.SetZusatznummer(entry.DorrinexZusatzNummer);
 
                                         anlInventurEintrag.CommitUpdate();
                                     }

@@ -132,10 +132,10 @@ namespace Common.Business.Anl.Inventur.Tests
             BindInventur bind = worker.RefreshInventurAuswertung();
             BindInventurEntry tisch = Eintrag(bind.ErfassteWg, "480-1");
             tisch.StandortUebernehmen = tisch.InventarnummerUebernehmen = tisch.MengeUebernehmen = tisch.MarkedGeprueft = true;
-            BindInventurEntry laptop = Eintrag(bind.NichtErfassteWg, "480-2");
-            laptop.MarkedGeprueft = true;
+            BindInventurEntry dockingstation = Eintrag(bind.NichtErfassteWg, "480-2/1");
+            dockingstation.MarkedGeprueft = true;
 
-            Assert.True(worker.BulkExecuteWgAction(bind, new List<BindInventurEntry> { tisch, laptop }, out int wgCount, out int entryCount));
+            Assert.True(worker.BulkExecuteWgAction(bind, new List<BindInventurEntry> { tisch, dockingstation }, out int wgCount, out int entryCount));
             Assert.Equal((1, 2), (wgCount, entryCount));
 
             bind = worker.RefreshInventurAuswertung();
@@ -143,7 +143,8 @@ namespace Common.Business.Anl.Inventur.Tests
             Assert.Equal(new object[] { "INV-0002-N", "3", 1ul }, new object[] { tisch.DorrinexInventarnummer, tisch.DorrinexMenge, tisch.DorrinexStandortNummer });
             Assert.Equal("keine Abweichungen", tisch.GroupGeprueft);
             Assert.True(tisch.Geprueft);
-            Assert.Equal("Nicht erfasste Wirtschaftsgüter (geprüft)", Eintrag(bind.NichtErfassteWg, "480-2").GroupGeprueft);
+            Assert.Equal("Nicht erfasste Wirtschaftsgüter (geprüft)", Eintrag(bind.NichtErfassteWg, "480-2/1").GroupGeprueft);
+            Assert.Equal("Nicht erfasste Wirtschaftsgüter", Eintrag(bind.NichtErfassteWg, "480-2").GroupGeprueft);
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace Dorrinex.App.Anl.Base.Tests
       Directory.Delete(_ordner, true);
     }
 
-    private MyTreeList Oeffnen(string filePath = "")
+    private MyTreeList Oeffnen(string filePath = "", bool zeilenformat = true)
     {
       var ds = new DataSet();
       DataTable zeilen = ds.Tables.Add("DataRows");
@@ -67,6 +67,10 @@ namespace Dorrinex.App.Anl.Base.Tests
       format.Rows.Add(3L, "Konto", "0", 0, "", true);
       format.Rows.Add(2L, "Konto", "0", 0, Path.Combine(_ordner, "fehlt.sh"), false);
       format.Rows.Add(2L, "", "0", 0, filePath, false);
+      if (!zeilenformat)
+      {
+        ds.Tables.Remove(format);
+      }
       DataTable spalten = ds.Tables.Add("ColumnFormat");
       spalten.Columns.Add("ColName");
       spalten.Columns.Add("HorizontalAlign");
@@ -112,6 +116,14 @@ namespace Dorrinex.App.Anl.Base.Tests
       Assert.Equal(Color.Yellow.ToArgb(), bild.GetPixel(zelle.X + 2, zelle.Y + 2).ToArgb());
       zelle = maschinen.Cells[1].Bounds;
       Assert.NotEqual(Color.Yellow.ToArgb(), bild.GetPixel(zelle.X + 2, zelle.Y + 2).ToArgb());
+    }
+
+    [Fact]
+    public void OhneZeilenformatZeigtDerBaumSeineZeilen()
+    {
+      MyTreeList tree = Oeffnen(zeilenformat: false);
+      Assert.Equal(new[] { "Anlagen", "Maschinen", "Hinweis lang", "Summe" }, Namen(tree));
+      Assert.Equal(3, tree.ViewInfo.RowsInfo[2].Cells.Count);
     }
 
     [Fact]
