@@ -127,6 +127,11 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung.Tests
     {
       _timer?.Stop();
       _dlg?.Dispose();
+      string ordner = Path.GetDirectoryName(Environment.GetEnvironmentVariable("ANL_HOSTDATA") ?? "");
+      if (ordner.Contains("anl003-") && Directory.Exists(ordner))
+      {
+        Directory.Delete(ordner, true);
+      }
     }
 
     #endregion
