@@ -175,7 +175,6 @@ namespace RConnect.Daten
     public DateTime Von { get; set; }
     public DateTime Bis { get; set; }
     public ulong Nummer { get; set; }
-    public decimal Prozent { get; set; }
   }
 
   public partial class FreiesFeld
