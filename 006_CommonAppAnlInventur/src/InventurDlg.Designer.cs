@@ -39,6 +39,7 @@ namespace Common.App.Anl.Inventur
             this.colGroupStandort = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colGroupAnlNummer = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colWirtschaftsgut = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colBezeichnung = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colInventarnummer = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colInventurInventarnummer = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colInventarnummerUebernehmen = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -126,6 +127,7 @@ namespace Common.App.Anl.Inventur
             this.colGroupStandort,
             this.colGroupAnlNummer,
             this.colWirtschaftsgut,
+            this.colBezeichnung,
             this.colInventarnummer,
             this.colInventurInventarnummer,
             this.colInventarnummerUebernehmen,
@@ -188,6 +190,16 @@ namespace Common.App.Anl.Inventur
             this.colWirtschaftsgut.VisibleIndex = 0;
             this.colWirtschaftsgut.Width = 200;
             // 
+            // colBezeichnung
+            // 
+            this.colBezeichnung.Caption = "Bezeichnung";
+            this.colBezeichnung.FieldName = "DorrinexBezeichnung";
+            this.colBezeichnung.Name = "colBezeichnung";
+            this.colBezeichnung.OptionsColumn.AllowEdit = false;
+            this.colBezeichnung.Visible = true;
+            this.colBezeichnung.VisibleIndex = 1;
+            this.colBezeichnung.Width = 150;
+            // 
             // colInventarnummer
             // 
             this.colInventarnummer.Caption = "Inventarnummer";
@@ -195,7 +207,7 @@ namespace Common.App.Anl.Inventur
             this.colInventarnummer.Name = "colInventarnummer";
             this.colInventarnummer.OptionsColumn.AllowEdit = false;
             this.colInventarnummer.Visible = true;
-            this.colInventarnummer.VisibleIndex = 1;
+            this.colInventarnummer.VisibleIndex = 2;
             this.colInventarnummer.Width = 90;
             // 
             // colInventurInventarnummer
@@ -205,7 +217,7 @@ namespace Common.App.Anl.Inventur
             this.colInventurInventarnummer.Name = "colInventurInventarnummer";
             this.colInventurInventarnummer.OptionsColumn.AllowEdit = false;
             this.colInventurInventarnummer.Visible = true;
-            this.colInventurInventarnummer.VisibleIndex = 2;
+            this.colInventurInventarnummer.VisibleIndex = 3;
             this.colInventurInventarnummer.Width = 90;
             // 
             // colInventarnummerUebernehmen
@@ -214,7 +226,7 @@ namespace Common.App.Anl.Inventur
             this.colInventarnummerUebernehmen.FieldName = "InventarnummerUebernehmen";
             this.colInventarnummerUebernehmen.Name = "colInventarnummerUebernehmen";
             this.colInventarnummerUebernehmen.Visible = true;
-            this.colInventarnummerUebernehmen.VisibleIndex = 3;
+            this.colInventarnummerUebernehmen.VisibleIndex = 4;
             this.colInventarnummerUebernehmen.Width = 70;
             // 
             // colStandort
@@ -224,7 +236,7 @@ namespace Common.App.Anl.Inventur
             this.colStandort.Name = "colStandort";
             this.colStandort.OptionsColumn.AllowEdit = false;
             this.colStandort.Visible = true;
-            this.colStandort.VisibleIndex = 4;
+            this.colStandort.VisibleIndex = 5;
             this.colStandort.Width = 110;
             // 
             // colInventurStandort
@@ -234,7 +246,7 @@ namespace Common.App.Anl.Inventur
             this.colInventurStandort.Name = "colInventurStandort";
             this.colInventurStandort.OptionsColumn.AllowEdit = false;
             this.colInventurStandort.Visible = true;
-            this.colInventurStandort.VisibleIndex = 5;
+            this.colInventurStandort.VisibleIndex = 6;
             this.colInventurStandort.Width = 110;
             // 
             // colStandortUebernehmen
@@ -243,7 +255,7 @@ namespace Common.App.Anl.Inventur
             this.colStandortUebernehmen.FieldName = "StandortUebernehmen";
             this.colStandortUebernehmen.Name = "colStandortUebernehmen";
             this.colStandortUebernehmen.Visible = true;
-            this.colStandortUebernehmen.VisibleIndex = 6;
+            this.colStandortUebernehmen.VisibleIndex = 7;
             this.colStandortUebernehmen.Width = 70;
             // 
             // colMenge
@@ -253,7 +265,7 @@ namespace Common.App.Anl.Inventur
             this.colMenge.Name = "colMenge";
             this.colMenge.OptionsColumn.AllowEdit = false;
             this.colMenge.Visible = true;
-            this.colMenge.VisibleIndex = 7;
+            this.colMenge.VisibleIndex = 8;
             this.colMenge.Width = 50;
             // 
             // colInventurMenge
@@ -263,7 +275,7 @@ namespace Common.App.Anl.Inventur
             this.colInventurMenge.Name = "colInventurMenge";
             this.colInventurMenge.OptionsColumn.AllowEdit = false;
             this.colInventurMenge.Visible = true;
-            this.colInventurMenge.VisibleIndex = 8;
+            this.colInventurMenge.VisibleIndex = 9;
             this.colInventurMenge.Width = 50;
             // 
             // colMengeUebernehmen
@@ -272,7 +284,7 @@ namespace Common.App.Anl.Inventur
             this.colMengeUebernehmen.FieldName = "MengeUebernehmen";
             this.colMengeUebernehmen.Name = "colMengeUebernehmen";
             this.colMengeUebernehmen.Visible = true;
-            this.colMengeUebernehmen.VisibleIndex = 9;
+            this.colMengeUebernehmen.VisibleIndex = 10;
             this.colMengeUebernehmen.Width = 70;
             // 
             // colKommentar
@@ -282,7 +294,7 @@ namespace Common.App.Anl.Inventur
             this.colKommentar.Name = "colKommentar";
             this.colKommentar.OptionsColumn.AllowEdit = false;
             this.colKommentar.Visible = true;
-            this.colKommentar.VisibleIndex = 10;
+            this.colKommentar.VisibleIndex = 11;
             this.colKommentar.Width = 140;
             // 
             // colErfasst
@@ -292,7 +304,7 @@ namespace Common.App.Anl.Inventur
             this.colErfasst.Name = "colErfasst";
             this.colErfasst.OptionsColumn.AllowEdit = false;
             this.colErfasst.Visible = true;
-            this.colErfasst.VisibleIndex = 11;
+            this.colErfasst.VisibleIndex = 12;
             this.colErfasst.Width = 90;
             // 
             // colGeprueft
@@ -301,7 +313,7 @@ namespace Common.App.Anl.Inventur
             this.colGeprueft.FieldName = "MarkedGeprueft";
             this.colGeprueft.Name = "colGeprueft";
             this.colGeprueft.Visible = true;
-            this.colGeprueft.VisibleIndex = 12;
+            this.colGeprueft.VisibleIndex = 13;
             this.colGeprueft.Width = 60;
             // 
             // btnExportCsv
@@ -496,6 +508,7 @@ namespace Common.App.Anl.Inventur
         private DevExpress.XtraGrid.Columns.GridColumn colGroupStandort;
         private DevExpress.XtraGrid.Columns.GridColumn colGroupAnlNummer;
         private DevExpress.XtraGrid.Columns.GridColumn colWirtschaftsgut;
+        private DevExpress.XtraGrid.Columns.GridColumn colBezeichnung;
         private DevExpress.XtraGrid.Columns.GridColumn colInventarnummer;
         private DevExpress.XtraGrid.Columns.GridColumn colInventurInventarnummer;
         private DevExpress.XtraGrid.Columns.GridColumn colInventarnummerUebernehmen;

@@ -66,9 +66,13 @@ namespace Common.App.Anl.Inventur
 
         #endregion
 
+        /// <summary>
+        /// Shows the view modally; once it is closed it is disposed.
+        /// </summary>
         public void ShowDlg()
         {
             ShowDialog();
+            Dispose();
         }
 
         #region Anzeige
@@ -123,6 +127,7 @@ namespace Common.App.Anl.Inventur
 
             comboBoxEditOffeneWg.Properties.Items.Clear();
             comboBoxEditOffeneWg.Properties.Items.AddRange(bindInventur.NichtErfassteWg.Select(entry => (object)entry.DorrinexKontoUndNummer).ToArray());
+            comboBoxEditOffeneWg.EditValue = null;
         }
 
         /// <summary>
@@ -186,7 +191,17 @@ namespace Common.App.Anl.Inventur
             {
                 return;
             }
-            int fehler = worker.ImportCsv(openFileDialogImport.FileName);
+            int fehler;
+            try
+            {
+                fehler = worker.ImportCsv(openFileDialogImport.FileName);
+            }
+            catch (Exception ex)
+            {
+                // Another client's or fiscal year's file, or a failed write: the view stays as it is.
+                MessageBox.Show(this, ex.Message, "Import", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             InventurLaden();
             labelStatus.Text = string.Format("Importiert: {0}, fehlerhafte Zeilen: {1}", openFileDialogImport.FileName, fehler);
         }
@@ -217,8 +232,10 @@ namespace Common.App.Anl.Inventur
                 labelStatus.Text = "Bitte ein Wirtschaftsgut ohne Etikett und ein nicht erfasstes Wirtschaftsgut wählen.";
                 return;
             }
-            worker.WgZuordnen(bindInventur, entry, bindInventur.NichtErfassteWg[index]);
+            BindInventurEntry offen = bindInventur.NichtErfassteWg[index];
+            worker.WgZuordnen(bindInventur, entry, offen);
             ZeilenAnzeigen();
+            labelStatus.Text = "Zugeordnet: " + offen.DorrinexKontoUndNummer;
         }
 
         private void btnZuordnungAufheben_Click(object sender, EventArgs e)
@@ -229,8 +246,11 @@ namespace Common.App.Anl.Inventur
                 labelStatus.Text = "Bitte ein zugeordnetes Wirtschaftsgut ohne Etikett wählen.";
                 return;
             }
+            string zugeordnet = entry.DorrinexKontoUndNummer;
             worker.WgZuordnen(bindInventur, entry, null);
-            ZeilenAnzeigen();
+            // Read again, so the row shows the name of the asset without label once more.
+            InventurLaden();
+            labelStatus.Text = "Zuordnung aufgehoben: " + zugeordnet;
         }
 
         /// <summary>
@@ -349,7 +369,14 @@ namespace Common.App.Anl.Inventur
 
             if (druckZiel == PrintDialog.DruckZielEnum.Vorschau)
             {
-                Process.Start(datei);
+                try
+                {
+                    Process.Start(datei);
+                }
+                catch (Exception)
+                {
+                    // No program opens the file here; it stays written for the host's label printing.
+                }
             }
         }
 
@@ -367,6 +394,10 @@ namespace Common.App.Anl.Inventur
                 worker.UnLock();
             }
             worker.Dispose();
+            foreach (Form form in OwnedForms)
+            {
+                form.Dispose();
+            }
         }
     }
 }

@@ -44,7 +44,10 @@ namespace AnlHost
           return EtikettenSchreiben(args) ? 0 : 1;
 
         case "inventur":
-          new Common.App.Anl.Inventur.InventurDlg(args.Length > 1 ? Convert.ToUInt32(args[1]) : RConnect.Daten.Hostdaten.Aktuell.AktuellerMandant).ShowDlg();
+          // Der Host öffnet die Inventur des Mandanten, den er geöffnet hat.
+          if (args.Length > 1)
+            RConnect.Daten.Hostdaten.Aktuell.AktuellerMandant = Convert.ToUInt32(args[1]);
+          new Common.App.Anl.Inventur.InventurDlg(RConnect.Daten.Hostdaten.Aktuell.AktuellerMandant).ShowDlg();
           return 0;
 
         default:

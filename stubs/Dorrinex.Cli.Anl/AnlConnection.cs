@@ -46,5 +46,13 @@ namespace Dorrinex.Cli.Anl
     }
 
     #endregion
+
+    /// <summary>
+    /// Schreibt die Hostdaten in ihre Datei zurück, wie die Datenbank des Hosts eine gespeicherte Änderung behält.
+    /// </summary>
+    internal void Speichern()
+    {
+      _daten.Speichern();
+    }
   }
 }

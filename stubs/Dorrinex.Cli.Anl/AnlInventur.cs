@@ -38,12 +38,14 @@ namespace Dorrinex.Cli.Anl
         return false;
       }
       _wj.Daten.InventurGesperrt = true;
+      ((AnlConnection)Connection).Speichern();
       return true;
     }
 
     public bool UnLockInventurVerwaltung()
     {
       _wj.Daten.InventurGesperrt = false;
+      ((AnlConnection)Connection).Speichern();
       return true;
     }
 
@@ -65,6 +67,7 @@ namespace Dorrinex.Cli.Anl
     {
       Inventur inventur = new Inventur { Id = _wj.Daten.Inventuren.Select(i => i.Id).DefaultIfEmpty().Max() + 1 };
       _wj.Daten.Inventuren.Add(inventur);
+      ((AnlConnection)Connection).Speichern();
       return Create(inventur);
     }
 
@@ -114,6 +117,7 @@ namespace Dorrinex.Cli.Anl
     public void SetLastInventarDatenExportDate(DateTime dateTime)
     {
       _wj.Daten.LetzterInventarDatenExport = dateTime;
+      ((AnlConnection)Connection).Speichern();
     }
 
     public bool DoPortalUpload()
@@ -239,12 +243,13 @@ namespace Dorrinex.Cli.Anl
     #region Einträge
 
     /// <summary>
-    /// Der neue Eintrag gehört sofort zur Inventur; seinen Schlüssel setzt der Aufrufer.
+    /// Der neue Eintrag gehört sofort zur Inventur, mit einem Schlüssel, den kein anderer Eintrag der Inventur hat.
     /// </summary>
     public IAnlInventurEintrag CreateEintrag()
     {
-      InventurEintrag eintrag = new InventurEintrag();
+      InventurEintrag eintrag = new InventurEintrag { Key = _daten.Eintraege.Select(e => e.Key).DefaultIfEmpty().Max() + 1 };
       _daten.Eintraege.Add(eintrag);
+      ((AnlConnection)Connection).Speichern();
       return new AnlInventurEintrag(Connection, eintrag);
     }
 
@@ -252,6 +257,7 @@ namespace Dorrinex.Cli.Anl
     {
       WgOhneEtikett wg = new WgOhneEtikett();
       _daten.WgOhneEtikett.Add(wg);
+      ((AnlConnection)Connection).Speichern();
       return new AnlInventurWgOhneEtikett(Connection, wg);
     }
 
@@ -336,7 +342,7 @@ namespace Dorrinex.Cli.Anl
     }
 
     /// <summary>
-    /// Übernimmt Id, Konto, Nummer und Zusatznummer des Wirtschaftsguts; null löscht alle vier.
+    /// Übernimmt Id, Konto, Nummer, Zusatznummer und Inventarnummer des Wirtschaftsguts; null löscht alle fünf.
     /// </summary>
     public void SetZugeordnetesWg(IWirtschaftsgut wg)
     {
@@ -344,6 +350,7 @@ namespace Dorrinex.Cli.Anl
       _daten.Fibukonto = wg?.FibuKonto ?? 0;
       _daten.Anlagennummer = wg?.Nummer ?? 0;
       _daten.Zusatznummer = wg?.ZusatzNummer ?? 0;
+      _daten.Inventarnummer = wg?.InventarNummer ?? "";
     }
 
     public bool IsGeprueft()

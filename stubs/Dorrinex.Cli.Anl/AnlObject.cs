@@ -6,7 +6,7 @@ namespace Dorrinex.Cli.Anl
 {
   /// <summary>
   /// Grundlage der Objekte der Anlagenbuchhaltung. Änderungen gelten sofort; BeginUpdate und
-  /// CommitUpdate klammern sie nur und melden 0.
+  /// CommitUpdate klammern sie nur und melden 0, CommitUpdate schreibt die Hostdaten zurück.
   /// </summary>
   public abstract class AnlObject : IAnlObject
   {
@@ -35,6 +35,7 @@ namespace Dorrinex.Cli.Anl
     public int CommitUpdate()
     {
       _inUpdate = false;
+      ((AnlConnection)Connection).Speichern();
       return 0;
     }
 

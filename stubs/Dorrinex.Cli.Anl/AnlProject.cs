@@ -66,6 +66,7 @@ namespace Dorrinex.Cli.Anl
     public void SetInventurDataExchangeByFile(bool exchangeByFile)
     {
       Mandant.AktWj.InventurDatenaustauschPerDatei = exchangeByFile;
+      Mandant.Hostdaten.Speichern();
     }
 
     public void Dispose()

@@ -14,7 +14,7 @@ using RConnect.Definitions.Anl;
 namespace Dorrinex.Cli.Anl
 {
   /// <summary>
-  /// Die AfA-Vorbelegungen eines Wirtschaftsjahres. Änderungen gelten sofort in den Hostdaten.
+  /// Die AfA-Vorbelegungen eines Wirtschaftsjahres. Änderungen gelten sofort in den Hostdaten und werden in ihre Datei geschrieben.
   /// </summary>
   public class AnlWgNeuanlageVorbelegungsVerwaltung : IAnlWgNeuanlageVorbelegungsVerwaltung
   {
@@ -46,6 +46,7 @@ namespace Dorrinex.Cli.Anl
 
       Vorbelegung neu = new Vorbelegung { Id = Guid.NewGuid().ToString(), KontoNummer = kontoNummer, Art = afaArt.ToString(), Nutzungsdauer = nutzungsdauer };
       _wj.Vorbelegungen.Add(neu);
+      _mandant.Hostdaten.Speichern();
       return new AnlWgNeuanlageVorbelegung(neu);
     }
 
@@ -61,6 +62,7 @@ namespace Dorrinex.Cli.Anl
       }
       v.Art = afaArt.ToString();
       v.Nutzungsdauer = nutzungsdauer;
+      _mandant.Hostdaten.Speichern();
       return 0;
     }
 
@@ -69,7 +71,12 @@ namespace Dorrinex.Cli.Anl
     /// </summary>
     public int DeleteVorbelegung(string id)
     {
-      return _wj.Vorbelegungen.RemoveAll(x => x.Id == id) > 0 ? 0 : 1;
+      if (_wj.Vorbelegungen.RemoveAll(x => x.Id == id) == 0)
+      {
+        return 1;
+      }
+      _mandant.Hostdaten.Speichern();
+      return 0;
     }
 
     public IEnumerator<IAnlWgNeuanlageVorbelegung> GetEnumerator()
@@ -176,6 +183,7 @@ namespace Dorrinex.Cli.Anl
         v.Id = Guid.NewGuid().ToString();
         _wj.Vorbelegungen.Add(v);
       }
+      _mandant.Hostdaten.Speichern();
       return 0;
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,10 +48,12 @@ namespace Common.App.Anl.Inventur.Tests
 
         /// <summary>
         /// Hands each new topmost modal form once to the next answer; a form without answer is
-        /// closed and remembered.
+        /// closed and remembered. Mono shows a file dialog's form again each time, so a hidden form
+        /// counts as new.
         /// </summary>
         private void Antworten(object sender, EventArgs e)
         {
+            beantwortet.RemoveWhere(form => !form.Visible);
             Form oben = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
             if (oben == null || !beantwortet.Add(oben))
             {
@@ -159,12 +160,23 @@ namespace Common.App.Anl.Inventur.Tests
             Assert.Contains("Nicht erfasste Wirtschaftsgüter", gruppen);
             Assert.Equal(new[] { "Alle Inventuren", "Inventur 2026 vom 30.11.2026, Meier" },
                 ((ComboBoxEdit)Suche(dlg, "comboBoxEditInventur")).Properties.Items.Select(item => item.ToString()));
+            // The asset without label shows its name.
+            Assert.Contains("Alu-Leiter", Suche<DataGridView>(Suche(dlg, "gridControlInventur")).Rows.Cast<DataGridViewRow>()
+                .SelectMany(row => row.Cells.Cast<DataGridViewCell>()).Select(cell => cell.FormattedValue));
 
             // A second view finds the lock taken: it only shows and leaves the lock alone.
             InventurDlg zweite = Oeffnen();
             Assert.Contains("schreibgeschützt", zweite.Text);
             Assert.False(Suche(zweite, "btnUebernehmen").Enabled);
             zweite.Close();
+            // The host data file keeps the lock: a view over a copy of it, as a later process loads it, only shows.
+            string kopie = Path.Combine(ordner, "neustart.json");
+            File.Copy(Path.Combine(ordner, "hostdata.json"), kopie);
+            Environment.SetEnvironmentVariable("ANL_HOSTDATA", kopie);
+            zweite = Oeffnen();
+            Assert.Contains("schreibgeschützt", zweite.Text);
+            zweite.Close();
+            Environment.SetEnvironmentVariable("ANL_HOSTDATA", Path.Combine(ordner, "hostdata.json"));
             using (Worker worker = new Worker(1000))
             {
                 Assert.False(worker.Lock());
@@ -207,15 +219,32 @@ namespace Common.App.Anl.Inventur.Tests
             zeilen.Add(string.Join(";", laptop));
             laptop[5] = "x";
             zeilen.Add(string.Join(";", laptop));
-            File.WriteAllLines(csv, zeilen);
 
             // Mono's file dialog hangs in a remembered folder that no longer exists; start it here.
             ((FileDialog)typeof(InventurDlg).GetField("openFileDialogImport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg)).InitialDirectory = ordner;
-            Klick(dlg, "btnImportCsv", form =>
+            Action<Form> datei = form =>
             {
                 All(form).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = csv;
                 ((Button)form.AcceptButton).PerformClick();
+            };
+
+            // Another client's file: the message is shown and the view stays as it is.
+            File.WriteAllLines(csv, zeilen.Take(1).Concat(zeilen.Skip(1).Select(zeile => "2000" + zeile.Substring(4))));
+            int anzahl = Zeilen().Count;
+            string meldung = null;
+            Klick(dlg, "btnImportCsv", datei, form =>
+            {
+                // Mono keeps a message box's text in its field msgbox_text.
+                meldung = (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Antwort(DialogResult.OK)(form);
             });
+            Assert.StartsWith("Falscher Mandant", meldung);
+            Assert.True(dlg.Visible);
+            Assert.Equal(anzahl, Zeilen().Count);
+            Assert.StartsWith("Exportiert: ", Status);
+
+            File.WriteAllLines(csv, zeilen);
+            Klick(dlg, "btnImportCsv", datei);
             Assert.EndsWith("fehlerhafte Zeilen: 1", Status);
             BindInventurEntry entry = Zeilen().Single(zeile => zeile.DorrinexKontoUndNummer == "480-2 Laptop" && !zeile.IsNichtInAppErfasst);
             Assert.Equal("4 - Werkstatt", entry.InventurStandort);
@@ -253,14 +282,20 @@ namespace Common.App.Anl.Inventur.Tests
         public void OrdnetWgOhneEtikettZuUndHebtDieZuordnungAuf()
         {
             dlg = Oeffnen();
+            Klick(dlg, "btnZuordnen");
+            Assert.StartsWith("Bitte ein Wirtschaftsgut ohne Etikett", Status);
             LaptopZuordnen();
+            Assert.Equal("Zugeordnet: 480-2 Laptop", Status);
+            Assert.Equal("", Suche(dlg, "comboBoxEditOffeneWg").Text);
             Assert.Equal("Wirtschaftsgüter ohne Etikett (zugeordnet)", Zeilen().Single(entry => entry.IsWgOhneEtikett).GroupGeprueft);
             Assert.DoesNotContain(Zeilen(), entry => entry.DorrinexKontoUndNummer == "480-2 Laptop" && entry.IsNichtInAppErfasst);
             Assert.DoesNotContain("480-2 Laptop", ((ComboBoxEdit)Suche(dlg, "comboBoxEditOffeneWg")).Properties.Items);
 
             Fokus(entry => entry.IsWgOhneEtikett);
             Klick(dlg, "btnZuordnungAufheben");
-            Assert.Equal("Wirtschaftsgüter ohne Etikett", Zeilen().Single(entry => entry.IsWgOhneEtikett).GroupGeprueft);
+            Assert.Equal("Zuordnung aufgehoben: 480-2 Laptop", Status);
+            BindInventurEntry ohneEtikett = Zeilen().Single(entry => entry.IsWgOhneEtikett);
+            Assert.Equal(("Wirtschaftsgüter ohne Etikett", "Alu-Leiter"), (ohneEtikett.GroupGeprueft, ohneEtikett.DorrinexBezeichnung));
             Assert.Contains(Zeilen(), entry => entry.DorrinexKontoUndNummer == "480-2 Laptop" && entry.IsNichtInAppErfasst);
         }
 
@@ -320,20 +355,36 @@ namespace Common.App.Anl.Inventur.Tests
             Assert.Equal("1 Etiketten: " + datei, Status);
 
             // All assigned assets without label, shown in the preview: the file is handed to the
-            // system (Process.Start). Mono here finds no program for it and throws.
+            // system, which may find no program for it; the view stays and names the file.
             LaptopZuordnen();
-            antworten.Enqueue(form =>
+            Klick(dlg, "btnDrucken", form =>
             {
                 ((RadioGroup)Suche(form, "radioGroupSelection")).SelectedIndex = 1;
                 DropDownButton drucken = Suche<DropDownButton>(form);
                 ((DevExpress.XtraBars.PopupMenu)drucken.DropDownControl).LinksPersistInfo[1].Item.PerformClick();
                 drucken.PerformClick();
             });
-            Assert.IsType<Win32Exception>(Record.Exception(() => ((Button)Suche(dlg, "btnDrucken")).PerformClick()));
+            Assert.Equal("1 Etiketten: " + datei, Status);
             etiketten = File.ReadAllLines(datei);
             Assert.Equal(2, etiketten.Length);
             Assert.StartsWith("480;", etiketten[1]);
             Assert.Contains(";2;\"Laptop\";", etiketten[1]);
+        }
+
+        [Fact]
+        public void ShowDlgGibtAnsichtUndEinstellungenBeimSchliessenFrei()
+        {
+            InventurDlg view = new InventurDlg(1000);
+            SettingsDialog settings = null;
+            antworten.Enqueue(form =>
+            {
+                ((Button)Suche(form, "btnEinstellungen")).PerformClick();
+                settings = Application.OpenForms.OfType<SettingsDialog>().Single();
+                ((Button)Suche(form, "btnSchliessen")).PerformClick();
+            });
+            view.ShowDlg();
+            Assert.True(view.IsDisposed);
+            Assert.True(settings.IsDisposed);
         }
 
         [Fact]

@@ -96,10 +96,18 @@ namespace Common.Business.Anl.Inventur.Tests
 
             Assert.Equal(2, worker.ImportCsv(datei));
 
-            BindInventur bind = worker.RefreshInventurAuswertung();
+            // The host data file keeps the import: a worker over a copy, as a later process loads it, sees it.
+            File.Copy(Datei("hostdata.json"), Datei("neustart.json"));
+            Environment.SetEnvironmentVariable("ANL_HOSTDATA", Datei("neustart.json"));
+            BindInventur bind;
+            using (Worker neustart = new Worker(1000))
+            {
+                bind = neustart.RefreshInventurAuswertung();
+            }
             BindInventurEntry dreh = Eintrag(bind.ErfassteWg, "420-1");
             Assert.Equal(new object[] { 2, 2ul, "gezählt" }, new object[] { dreh.InventurMenge, dreh.InventurStandortNummer, dreh.InventurNotiz });
             Assert.Equal(new[] { "420-1", "480-1", "480-2" }, Wgs(bind.ErfassteWg));
+            Assert.Equal("INV-0003", Eintrag(bind.ErfassteWg, "480-2").InventurInventarnummer);
             BindInventurEntry stuhl = bind.WgOhneEtikett.Single(e => e.DorrinexBezeichnung == "Stuhl");
             Assert.Equal(new object[] { 5, 4ul, "neu" }, new object[] { stuhl.InventurMenge, stuhl.InventurStandortNummer, stuhl.InventurNotiz });
             Assert.Contains("480-3", Wgs(bind.NichtErfassteWg));
@@ -133,10 +141,11 @@ namespace Common.Business.Anl.Inventur.Tests
             BindInventurEntry tisch = Eintrag(bind.ErfassteWg, "480-1");
             tisch.StandortUebernehmen = tisch.InventarnummerUebernehmen = tisch.MengeUebernehmen = tisch.MarkedGeprueft = true;
             BindInventurEntry dockingstation = Eintrag(bind.NichtErfassteWg, "480-2/1");
-            dockingstation.MarkedGeprueft = true;
+            BindInventurEntry regal = Eintrag(bind.NichtErfassteWg, "480-3");
+            dockingstation.MarkedGeprueft = regal.MarkedGeprueft = true;
 
-            Assert.True(worker.BulkExecuteWgAction(bind, new List<BindInventurEntry> { tisch, dockingstation }, out int wgCount, out int entryCount));
-            Assert.Equal((1, 2), (wgCount, entryCount));
+            Assert.True(worker.BulkExecuteWgAction(bind, new List<BindInventurEntry> { tisch, dockingstation, regal }, out int wgCount, out int entryCount));
+            Assert.Equal((1, 3), (wgCount, entryCount));
 
             bind = worker.RefreshInventurAuswertung();
             tisch = Eintrag(bind.ErfassteWg, "480-1");
@@ -144,6 +153,7 @@ namespace Common.Business.Anl.Inventur.Tests
             Assert.Equal("keine Abweichungen", tisch.GroupGeprueft);
             Assert.True(tisch.Geprueft);
             Assert.Equal("Nicht erfasste Wirtschaftsgüter (geprüft)", Eintrag(bind.NichtErfassteWg, "480-2/1").GroupGeprueft);
+            Assert.Equal("Nicht erfasste Wirtschaftsgüter (geprüft)", Eintrag(bind.NichtErfassteWg, "480-3").GroupGeprueft);
             Assert.Equal("Nicht erfasste Wirtschaftsgüter", Eintrag(bind.NichtErfassteWg, "480-2").GroupGeprueft);
         }
 

@@ -10,7 +10,8 @@ namespace RConnect.Daten
 {
   /// <summary>
   /// Die Daten des Hosts: stubs/hostdata.json oder die Datei, die ANL_HOSTDATA nennt. Je Pfad
-  /// einmal geladen; alle Verbindungen desselben Pfads sehen und ändern dieselben Objekte.
+  /// einmal geladen; alle Verbindungen desselben Pfads sehen und ändern dieselben Objekte. Wie die
+  /// Datenbank des Hosts behält die Datei, was der Host speichert (Speichern).
   /// </summary>
   public partial class Hostdaten
   {
@@ -45,7 +46,9 @@ namespace RConnect.Daten
           if (!_geladen.TryGetValue(pfad, out daten))
           {
             daten = JsonConvert.DeserializeObject<Hostdaten>(File.ReadAllText(pfad));
+            daten.Datei = pfad;
             daten.Ordner = Path.GetDirectoryName(pfad);
+            daten.Mandanten.ForEach(mandant => mandant.Hostdaten = daten);
             _geladen.Add(pfad, daten);
           }
           return daten;
@@ -58,6 +61,20 @@ namespace RConnect.Daten
     /// </summary>
     [JsonIgnore]
     public string Ordner { get; private set; }
+
+    [JsonIgnore]
+    public string Datei { get; private set; }
+
+    /// <summary>
+    /// Schreibt die Daten in ihre Datei zurück, so dass ein später gestarteter Prozess die Änderung sieht.
+    /// </summary>
+    public void Speichern()
+    {
+      lock (_geladen)
+      {
+        File.WriteAllText(Datei, JsonConvert.SerializeObject(this, Formatting.Indented));
+      }
+    }
 
     #endregion
 
@@ -81,6 +98,12 @@ namespace RConnect.Daten
 
   public partial class Mandant
   {
+    /// <summary>
+    /// Die Hostdaten, zu denen der Mandant gehört; dorthin speichern seine Objekte.
+    /// </summary>
+    [JsonIgnore]
+    public Hostdaten Hostdaten { get; set; }
+
     public uint Nummer { get; set; }
     public string Kurzbezeichnung { get; set; } = "";
     public string Bezeichnung { get; set; } = "";
@@ -98,6 +121,7 @@ namespace RConnect.Daten
     /// <summary>
     /// Das aktuelle Wirtschaftsjahr: das als aktuell markierte, sonst das letzte.
     /// </summary>
+    [JsonIgnore]
     public Wirtschaftsjahr AktWj
     {
       get { return Wirtschaftsjahre.FirstOrDefault(wj => wj.Aktuell) ?? Wirtschaftsjahre.LastOrDefault(); }

@@ -161,6 +161,7 @@ namespace RConnect.Objekte
         ZusatzNummer = zusatzNummer
       };
       _mandant.Wirtschaftsgueter.Add(wg);
+      _mandant.Hostdaten.Speichern();
       wirtschaftsgut = new WirtschaftsgutObjekt(_mandant, wg);
       return 0;
     }

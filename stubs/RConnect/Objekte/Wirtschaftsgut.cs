@@ -66,6 +66,7 @@ namespace RConnect.Objekte
 
     public int CommitUpdate()
     {
+      _mandant.Hostdaten.Speichern();
       return 0;
     }
 
@@ -233,6 +234,7 @@ namespace RConnect.Objekte
       {
         _wg.Bewegungen.Add(daten);
       }
+      _mandant.Hostdaten.Speichern();
       return 0;
     }
 
