@@ -65,10 +65,6 @@ namespace DevExpress.XtraBars
   /// </summary>
   public class BarManager : Component, ISupportInitialize
   {
-    public BarManager()
-    {
-    }
-
     public BarManager(IContainer container)
     {
       container?.Add(this);
@@ -124,10 +120,6 @@ namespace DevExpress.XtraBars
   public class PopupMenu : Component, ISupportInitialize
   {
     private ContextMenuStrip _menu;
-
-    public PopupMenu()
-    {
-    }
 
     public PopupMenu(IContainer container)
     {

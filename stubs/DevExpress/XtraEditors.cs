@@ -145,8 +145,6 @@ namespace DevExpress.XtraEditors
 
     public bool EnterMoveNextControl { get; set; }
 
-    public event EventHandler EditValueChanged;
-
     public object EditValue
     {
       get { return _editValue; }
@@ -161,20 +159,15 @@ namespace DevExpress.XtraEditors
         {
           _setzeText = false;
         }
-        if (!Equals(_editValue, value))
-        {
-          _editValue = value;
-          EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
+        _editValue = value;
       }
     }
 
     protected override void OnTextChanged(EventArgs e)
     {
-      if (!_setzeText && !Equals(_editValue, Text))
+      if (!_setzeText)
       {
         _editValue = Text;
-        EditValueChanged?.Invoke(this, EventArgs.Empty);
       }
       base.OnTextChanged(e);
     }
@@ -330,7 +323,7 @@ namespace DevExpress.XtraEditors
   }
 
   /// <summary>
-  /// A check box showing Properties.Caption; EditValue is Checked.
+  /// A check box showing Properties.Caption.
   /// </summary>
   public class CheckEdit : CheckBox
   {
@@ -340,30 +333,14 @@ namespace DevExpress.XtraEditors
     }
 
     public RepositoryItemCheckEdit Properties { get; }
-
-    public event EventHandler EditValueChanged;
-
-    public object EditValue
-    {
-      get { return Checked; }
-      set { Checked = value != null && value != DBNull.Value && Convert.ToBoolean(value); }
-    }
-
-    protected override void OnCheckedChanged(EventArgs e)
-    {
-      base.OnCheckedChanged(e);
-      EditValueChanged?.Invoke(this, EventArgs.Empty);
-    }
   }
 
   /// <summary>
-  /// A panel of radio buttons, one for each of Properties.Items. EditValue is the Value of the
-  /// selected item; while nothing is selected, the first item whose Value equals EditValue is.
+  /// A panel of radio buttons, one for each of Properties.Items.
   /// </summary>
   public class RadioGroup : Panel
   {
     private int _selectedIndex = -1;
-    private object _editValue;
     private bool _setzeAuswahl;
 
     public RadioGroup()
@@ -373,9 +350,6 @@ namespace DevExpress.XtraEditors
     }
 
     public RepositoryItemRadioGroup Properties { get; }
-
-    public event EventHandler SelectedIndexChanged;
-    public event EventHandler EditValueChanged;
 
     public int SelectedIndex
     {
@@ -393,31 +367,6 @@ namespace DevExpress.XtraEditors
           ((RadioButton)Controls[i]).Checked = i == value;
         }
         _setzeAuswahl = false;
-        SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-        object wert = value >= 0 ? Properties.Items[value].Value : null;
-        if (!Equals(_editValue, wert))
-        {
-          _editValue = wert;
-          EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
-      }
-    }
-
-    public object EditValue
-    {
-      get { return _editValue; }
-      set
-      {
-        int index = Properties.Items.ToList().FindIndex(item => Equals(item.Value, value));
-        if (index >= 0)
-        {
-          SelectedIndex = index;
-        }
-        else
-        {
-          SelectedIndex = -1;
-          _editValue = value;
-        }
       }
     }
 
@@ -440,11 +389,7 @@ namespace DevExpress.XtraEditors
       }
       int index = _selectedIndex;
       _selectedIndex = -1;
-      if (index < 0 || index >= Properties.Items.Count)
-      {
-        index = Properties.Items.ToList().FindIndex(item => Equals(item.Value, _editValue));
-      }
-      SelectedIndex = index;
+      SelectedIndex = index < Properties.Items.Count ? index : -1;
       ResumeLayout(false);
       PerformLayout();
     }
@@ -504,33 +449,11 @@ namespace DevExpress.XtraEditors
 
   #region Dialoge
 
-  public static class XtraMessageBox
-  {
-    public static DialogResult Show(string text)
-    {
-      return MessageBox.Show(text);
-    }
-
-    public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-    {
-      return MessageBox.Show(text, caption, buttons, icon);
-    }
-
-    public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-    {
-      return MessageBox.Show(owner, text, caption, buttons, icon);
-    }
-  }
-
   /// <summary>
   /// Lets the user pick a folder, through the WinForms folder dialog.
   /// </summary>
   public class XtraFolderBrowserDialog : CommonDialog
   {
-    public XtraFolderBrowserDialog()
-    {
-    }
-
     public XtraFolderBrowserDialog(IContainer container)
     {
       container?.Add(this);
@@ -621,10 +544,6 @@ namespace DevExpress.XtraEditors.Controls
 
   public class RadioGroupItem
   {
-    public RadioGroupItem()
-    {
-    }
-
     public RadioGroupItem(object value, string description)
     {
       Value = value;
@@ -682,11 +601,6 @@ namespace DevExpress.XtraEditors.Repository
   public class RepositoryItemCheckEdit : RepositoryItem
   {
     private readonly CheckEdit _owner;
-    private string _caption = "";
-
-    public RepositoryItemCheckEdit()
-    {
-    }
 
     internal RepositoryItemCheckEdit(CheckEdit owner)
     {
@@ -698,15 +612,8 @@ namespace DevExpress.XtraEditors.Repository
     /// </summary>
     public string Caption
     {
-      get { return _owner != null ? _owner.Text : _caption; }
-      set
-      {
-        _caption = value;
-        if (_owner != null)
-        {
-          _owner.Text = value;
-        }
-      }
+      get { return _owner.Text; }
+      set { _owner.Text = value; }
     }
 
     public VertAlignment GlyphVAlignment { get; set; }

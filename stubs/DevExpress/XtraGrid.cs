@@ -399,19 +399,6 @@ namespace DevExpress.XtraGrid.Views.Grid
       return GetRowCellValue(FocusedRowHandle, fieldName);
     }
 
-    public object GetFocusedRowCellValue(GridColumn column)
-    {
-      return GetRowCellValue(FocusedRowHandle, column);
-    }
-
-    /// <summary>
-    /// Reads the data source again; the focus stays on the same data row.
-    /// </summary>
-    public void RefreshData()
-    {
-      Aufbauen(false);
-    }
-
     #endregion
 
     #region Spaltenauswahl
@@ -469,11 +456,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         SpaltenauswahlFuellen();
       }
       _customizationForm.Show(GridControl?.FindForm());
-    }
-
-    public void HideCustomization()
-    {
-      _customizationForm?.Close();
     }
 
     private void SpaltenauswahlFuellen()

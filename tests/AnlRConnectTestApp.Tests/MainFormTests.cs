@@ -22,15 +22,16 @@ namespace AnlRConnectTestApp.Tests
     private readonly Timer _timer = new Timer { Interval = 50 };
     private readonly Queue<Action<Form>> _schritte = new Queue<Action<Form>>();
     private readonly List<Form> _beantwortet = new List<Form>();
+    private readonly string _ordner;
 
     #region Hilfen
 
     /// <summary>Frische Kopie der Hostdaten je Test; modale Fenster beantworten die Schritte der Reihe nach.</summary>
     public MainFormTests()
     {
-      string ordner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anl005-" + Guid.NewGuid().ToString("N"))).FullName;
-      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata.json"), Path.Combine(ordner, "hostdata.json"));
-      Environment.SetEnvironmentVariable("ANL_HOSTDATA", Path.Combine(ordner, "hostdata.json"));
+      _ordner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anl005-" + Guid.NewGuid().ToString("N"))).FullName;
+      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata.json"), Path.Combine(_ordner, "hostdata.json"));
+      Environment.SetEnvironmentVariable("ANL_HOSTDATA", Path.Combine(_ordner, "hostdata.json"));
       _timer.Tick += (s, e) =>
       {
         Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
@@ -47,6 +48,7 @@ namespace AnlRConnectTestApp.Tests
     {
       _timer.Dispose();
       _form?.Dispose();
+      Directory.Delete(_ordner, true);
     }
 
     /// <summary>Startet das Hauptfenster; in der Mandantenauswahl wird die Zeile des Mandanten gewählt.</summary>

@@ -14,13 +14,20 @@ namespace Common.Business.Anl.Etiketten.Tests
   /// <summary>
   /// Etiketten über EtikettVerwaltung -> RConnect -> eine frische Kopie der Hostdaten je Test.
   /// </summary>
-  public class EtikettenTests
+  public class EtikettenTests : IDisposable
   {
+    private readonly string _pfad = Path.Combine(Path.GetTempPath(), "etiketten-" + Guid.NewGuid() + ".json");
+
     public EtikettenTests()
     {
-      string pfad = Path.Combine(Path.GetTempPath(), "etiketten-" + Guid.NewGuid() + ".json");
-      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata.json"), pfad);
-      Environment.SetEnvironmentVariable("ANL_HOSTDATA", pfad);
+      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata.json"), _pfad);
+      Environment.SetEnvironmentVariable("ANL_HOSTDATA", _pfad);
+    }
+
+    public void Dispose()
+    {
+      File.Delete(_pfad);
+      File.Delete(Path.ChangeExtension(_pfad, ".csv"));
     }
 
     private static EtikettVerwaltung Verwaltung(uint mandant = 1000, string beginn = "01.01.2026", int kreis = 0)
@@ -80,7 +87,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     {
       EtikettVerwaltung verwaltung = Verwaltung();
       Assert.True(verwaltung.AnalyzeContent());
-      string datei = Path.GetTempFileName();
+      string datei = Path.ChangeExtension(_pfad, ".csv");
 
       using (StreamWriter writer = new StreamWriter(datei))
       {

@@ -198,7 +198,6 @@ namespace RConnect.Daten
     public string Kreis { get; set; } = "Kostenstelle";
     public DateTime Von { get; set; }
     public DateTime Bis { get; set; }
-    public ulong Nummer { get; set; }
   }
 
   public partial class FreiesFeld
@@ -217,7 +216,6 @@ namespace RConnect.Daten
     /// </summary>
     public string Typ { get; set; } = "Zugang";
     public decimal Betrag { get; set; }
-    public string Text { get; set; } = "";
   }
 
   public partial class Wirtschaftsgut
