@@ -59,16 +59,20 @@ namespace Dorrinex.App.Anl.Base
 
         public void ExpandAll()
         {
-            _tree.ExpandAll();
+            _tree?.ExpandAll();
         }
 
         public void CollapseAll()
         {
-            _tree.CollapseAll();
+            _tree?.CollapseAll();
         }
 
         public void Print(string title)
         {
+            // Without a data set there is no tree to print.
+            if (_dataSet == null)
+                return;
+
             CustomTreeReport report = new CustomTreeReport();
 
             ulong mandant;
@@ -77,13 +81,17 @@ namespace Dorrinex.App.Anl.Base
             GetMandantDaten(out mandant, out mandantName, out wjBeginn, out wjEnde);
 
             // The report gets its own MyTreeList instance over the same data set, not the tree
-            // shown on screen.
-            report.Init(new MyTreeList(_dataSet), mandant, mandantName, wjBeginn, wjEnde);
+            // shown on screen; both are disposed once the container is written.
+            MyTreeList reportTree = new MyTreeList(_dataSet);
+            report.Init(reportTree, mandant, mandantName, wjBeginn, wjEnde);
 
 
-            PrintToListMan(report, mandant, wjBeginn, wjEnde, title);
+            bool saved = PrintToListMan(report, mandant, wjBeginn, wjEnde, title);
+            reportTree.Dispose();
+            report.Dispose();
 
-            MessageBox.Show("Die Vorschau wurde im Listenmanager abgestellt.", "EVA-Vorschau", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (saved)
+                MessageBox.Show("Die Vorschau wurde im Listenmanager abgestellt.", "EVA-Vorschau", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         /// <summary>
@@ -185,8 +193,12 @@ namespace Dorrinex.App.Anl.Base
             return str;
         }
 
-        private void PrintToListMan(XtraReport report, ulong mandantNr, DateTime wjBeginn, DateTime wjEnde, string title)
+        /// <summary>
+        /// True only when the container was saved in the list manager's folder.
+        /// </summary>
+        private bool PrintToListMan(XtraReport report, ulong mandantNr, DateTime wjBeginn, DateTime wjEnde, string title)
         {
+            bool saved = false;
             PrintContainer printContainer = null;
             MemoryStream memoryStream = null;
 
@@ -217,6 +229,7 @@ namespace Dorrinex.App.Anl.Base
                     {
                         printContainer.Save(fs);
                     }
+                    saved = true;
                 }
                 catch (Exception exception)
                 {
@@ -233,6 +246,7 @@ namespace Dorrinex.App.Anl.Base
                 MessageBox.Show("Fehler beim Erstellen des Druckcontainers");
             }
 
+            return saved;
         }
     }
 }

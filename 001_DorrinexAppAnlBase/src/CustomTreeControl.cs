@@ -116,6 +116,7 @@ namespace Dorrinex.App.Anl.Base
 					finally
 					{
 						Cursor.Current = Cursors.Default;
+						process.Dispose();
 					}
 				}
             }
@@ -148,9 +149,10 @@ namespace Dorrinex.App.Anl.Base
 				int sumWidth = 0;
 				foreach(DataRow row in colFormatTable.Rows)
 				{
-					// The total of all format widths is the divisor for each column's share below.
+					// The total of all format widths is the divisor for each column's share below;
+					// an empty width (DBNull) counts for nothing.
 					object width = row[COLUMN_FORMAT_WIDTH];
-					if(width != null)
+					if(!Convert.IsDBNull(width))
 						sumWidth += (int) (long) width;
 
 				}
@@ -180,7 +182,7 @@ namespace Dorrinex.App.Anl.Base
 							}
 
 							object width = formatRow[COLUMN_FORMAT_WIDTH];
-							if(width != null)
+							if(!Convert.IsDBNull(width))
 							{
 								// Widths are shares of the control width, multiplied before the
 								// integer division. For example, Width 800 with format widths 2
@@ -228,9 +230,9 @@ namespace Dorrinex.App.Anl.Base
 					Font font = new Font(e.Appearance.Font, fontStyle);
 					e.Appearance.Font = font;
 
-					// A value of 0 means no colour. Other values are read as a full ARGB integer,
-					// so the top byte is the alpha.
-					int backColor = Convert.ToInt32(formatRow[FORMAT_COL_BACK_COLOR]);
+					// A value of 0 or none means no colour. Other values are read as a full ARGB
+					// integer, so the top byte is the alpha.
+					int backColor = formatRow.IsNull(FORMAT_COL_BACK_COLOR) ? 0 : Convert.ToInt32(formatRow[FORMAT_COL_BACK_COLOR]);
 					if(backColor != 0)
 					{
 						e.Appearance.BackColor = Color.FromArgb(backColor);
@@ -371,7 +373,7 @@ namespace Dorrinex.App.Anl.Base
 
 				if (reoCol != null)
 				{
-					result = Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
+					result = !reoCol.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
 				}
 			}
 			return result;
@@ -417,7 +419,10 @@ namespace Dorrinex.App.Anl.Base
 					bounds.Inflate(-1, -1);
 					// The view info is recalculated after SetBounds so it uses the widened cell.
 					// The editor bounds are then set 1 pixel inside it.
-					prevCell.CalcViewInfo(new GraphicsCache(GInfo.Graphics));
+					using (GraphicsCache cache = new GraphicsCache(GInfo.Graphics))
+					{
+						prevCell.CalcViewInfo(cache);
+					}
 
 					prevCell.EditorViewInfo.Bounds = bounds;
 					// Both cells are replaced by the widened left cell at the same position.
@@ -482,7 +487,7 @@ namespace Dorrinex.App.Anl.Base
 				});
 				if (reoCol != null)
 				{
-					result = Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
+					result = !reoCol.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
 				}
 			}
 			return result;

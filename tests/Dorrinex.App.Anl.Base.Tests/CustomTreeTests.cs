@@ -67,6 +67,8 @@ namespace Dorrinex.App.Anl.Base.Tests
       format.Rows.Add(3L, "Konto", "0", 0, "", true);
       format.Rows.Add(2L, "Konto", "0", 0, Path.Combine(_ordner, "fehlt.sh"), false);
       format.Rows.Add(2L, "", "0", 0, filePath, false);
+      // Leere Werte: keine Farbe, nicht verbunden.
+      format.Rows.Add(4L, "Betrag", "1", DBNull.Value, "", DBNull.Value);
       if (!zeilenformat)
       {
         ds.Tables.Remove(format);
@@ -78,6 +80,7 @@ namespace Dorrinex.App.Anl.Base.Tests
       spalten.Rows.Add("Name", "", 2L);
       spalten.Rows.Add("Konto", "center", 1L);
       spalten.Rows.Add("Betrag", "right", 1L);
+      spalten.Rows.Add("ParentID", "", DBNull.Value);
 
       Guid guid = Guid.NewGuid();
       ApplicationFactory.Application.RegisterNamedObject(guid, ds);
@@ -86,6 +89,12 @@ namespace Dorrinex.App.Anl.Base.Tests
       Application.DoEvents();
       tree.Refresh();
       return tree;
+    }
+
+    private static void Doppelklick(MyTreeList tree, Rectangle zelle)
+    {
+      Cursor.Position = tree.PointToScreen(new Point(zelle.X + 5, zelle.Y + 5));
+      typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
     }
 
     private static string[] Namen(MyTreeList tree)
@@ -116,6 +125,12 @@ namespace Dorrinex.App.Anl.Base.Tests
       Assert.Equal(Color.Yellow.ToArgb(), bild.GetPixel(zelle.X + 2, zelle.Y + 2).ToArgb());
       zelle = maschinen.Cells[1].Bounds;
       Assert.NotEqual(Color.Yellow.ToArgb(), bild.GetPixel(zelle.X + 2, zelle.Y + 2).ToArgb());
+
+      // Formatzeile ohne Farbe und ohne Angabe zum Verbinden: nur fett.
+      RowInfo summe = tree.ViewInfo.RowsInfo[3];
+      Assert.Equal(3, summe.Cells.Count);
+      Assert.True(summe.Cells[2].PaintAppearance.Font.Bold);
+      Assert.False(summe.Cells[1].PaintAppearance.Font.Bold);
     }
 
     [Fact]
@@ -124,6 +139,7 @@ namespace Dorrinex.App.Anl.Base.Tests
       MyTreeList tree = Oeffnen(zeilenformat: false);
       Assert.Equal(new[] { "Anlagen", "Maschinen", "Hinweis lang", "Summe" }, Namen(tree));
       Assert.Equal(3, tree.ViewInfo.RowsInfo[2].Cells.Count);
+      Doppelklick(tree, tree.ViewInfo.RowsInfo[1].Cells[1].Bounds);
     }
 
     [Fact]
@@ -197,9 +213,7 @@ namespace Dorrinex.App.Anl.Base.Tests
       Process.Start("chmod", "+x " + skript).WaitForExit();
       MyTreeList tree = Oeffnen(skript);
 
-      Rectangle konto = tree.ViewInfo.RowsInfo[1].Cells[1].Bounds;
-      Cursor.Position = tree.PointToScreen(new Point(konto.X + 5, konto.Y + 5));
-      typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
+      Doppelklick(tree, tree.ViewInfo.RowsInfo[1].Cells[1].Bounds);
 
       for (int i = 0; i < 50 && !File.Exists(marke); i++)
         Thread.Sleep(100);
