@@ -20,11 +20,12 @@ namespace Dorrinex.App.Anl.IniSettings
         /// </summary>
         public TreeNodeCategory GetTreeNodes(int parentNodeId, ref int absoluteId)
         {
-            // The root takes the current absoluteId and advances it by one. Its child keeps Id 0,
-            // which SelectPages uses to recognise the "Allgemein" node.
+            // The root and its child each take the current absoluteId and advance it by one, so the
+            // next provider goes on with an unused id. The child keeps Id 0, which SelectPages uses
+            // to recognise the "Allgemein" node.
             TreeNodeCategory result = new TreeNodeCategory(null, "DORRINEX Anlagenbuchhaltung", parentNodeId, absoluteId++);
 
-            result.Children.Add(new TreeNodeCategory(result, "Allgemein", 0, absoluteId));
+            result.Children.Add(new TreeNodeCategory(result, "Allgemein", 0, absoluteId++));
             return result;
         }
 

@@ -160,7 +160,8 @@ namespace Dorrinex.App.Anl.IniSettings.Tests
             int absoluteId = 5;
             TreeNodeCategory wurzel = new AnlSettingsTabControlProvider().GetTreeNodes(3, ref absoluteId);
 
-            Assert.Equal(6, absoluteId);
+            // The next provider goes on after both nodes.
+            Assert.Equal(7, absoluteId);
             Assert.Equal(("DORRINEX Anlagenbuchhaltung", 3, 5), (wurzel.Text, wurzel.Id, wurzel.AbsoluteId));
             TreeNodeCategory allgemein = Assert.Single(wurzel.Children);
             Assert.Equal(("Allgemein", 0, 6), (allgemein.Text, allgemein.Id, allgemein.AbsoluteId));
