@@ -50,8 +50,8 @@ namespace AnlRConnectTestApp
                 // Anschaffungsdatum setzen
 
                 DateTime anschaffungsDatum;
-                // If parsing fails, the date stays DateTime.MinValue, and the cost movement below
-                // still receives it.
+                // If parsing fails, the date stays DateTime.MinValue, and no cost movement is
+                // created below.
                 if (DateTime.TryParse(txtAnschaffung.Text, out anschaffungsDatum))
                     wg.SetAnschaffungsDatum(anschaffungsDatum);
 
@@ -62,7 +62,7 @@ namespace AnlRConnectTestApp
 
                 // AKHK
                 decimal akhk = 0;
-                if (decimal.TryParse(txtAKHK.Text, out akhk))
+                if (anschaffungsDatum != DateTime.MinValue && decimal.TryParse(txtAKHK.Text, out akhk))
                 {
                     // Movements are filtered to the fiscal year from its start to its end.
                     BewegungenFilter filter = new BewegungenFilter(this._wj.Beginn, this._wj.Ende);
@@ -112,21 +112,31 @@ namespace AnlRConnectTestApp
                 {
                     wg.SonderAfA.SetBeschreibung("Testbeschreibung");
                     wg.SonderAfA.SetName(txtSAfABezeichnung.Text);
-                    // Non-numeric input throws FormatException, which is not caught here.
-                    wg.SonderAfA.SetBGZ(Convert.ToInt32(txtBGZ.EditValue));
-                    wg.SonderAfA.SetSonderAfASatz(Convert.ToDouble(txtSAfASatz.EditValue));
+                    // Unparseable text, an empty field included, leaves the value at 0, as above.
+                    int bgz = 0;
+                    int.TryParse(Convert.ToString(txtBGZ.EditValue), out bgz);
+                    wg.SonderAfA.SetBGZ(bgz);
+                    double satz = 0;
+                    double.TryParse(Convert.ToString(txtSAfASatz.EditValue), out satz);
+                    wg.SonderAfA.SetSonderAfASatz(satz);
                     DateTime safaDatum = wg.GetAnschaffungsDatum();
                     // Five yearly amounts are dated from the acquisition date plus 0 to 4 years.
                     // For example, 2020-03-15 gives 2020-03-15 through 2024-03-15.
-                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA1.Text), safaDatum);
+                    decimal jahr = 0;
+                    decimal.TryParse(txtSAfA1.Text, out jahr);
+                    wg.SonderAfA.SetJahr(jahr, safaDatum);
                     safaDatum = safaDatum.AddYears(1);
-                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA2.Text), safaDatum);
+                    decimal.TryParse(txtSAfA2.Text, out jahr);
+                    wg.SonderAfA.SetJahr(jahr, safaDatum);
                     safaDatum = safaDatum.AddYears(1);
-                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA3.Text), safaDatum);
+                    decimal.TryParse(txtSAfA3.Text, out jahr);
+                    wg.SonderAfA.SetJahr(jahr, safaDatum);
                     safaDatum = safaDatum.AddYears(1);
-                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA4.Text), safaDatum);
+                    decimal.TryParse(txtSAfA4.Text, out jahr);
+                    wg.SonderAfA.SetJahr(jahr, safaDatum);
                     safaDatum = safaDatum.AddYears(1);
-                    wg.SonderAfA.SetJahr(Convert.ToDecimal(txtSAfA5.Text), safaDatum);
+                    decimal.TryParse(txtSAfA5.Text, out jahr);
+                    wg.SonderAfA.SetJahr(jahr, safaDatum);
 
                     
                 }

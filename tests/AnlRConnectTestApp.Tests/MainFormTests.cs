@@ -228,6 +228,29 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
+    public void Job7_SonderAfAOhneJahresbetraege_WirdGespeichert()
+    {
+      Oeffnen();
+      Exception fehler = null;
+      _schritte.Enqueue(f =>
+      {
+        C<TextEdit>(f, "txtFibuKonto").Text = "490";
+        C<TextEdit>(f, "txtAnlNummer").Text = "2";
+        C<TextEdit>(f, "txtBezeichnung").Text = "Hobelbank";
+        C<TextEdit>(f, "txtAnschaffung").Text = "01.04.2026";
+        C<TextEdit>(f, "txtBGZ").Text = "5";
+        C<ComboBoxEdit>(f, "comboSonderAfA").EditValue = SonderAfAArt.SonderAfAArtFest;
+        fehler = Record.Exception(() => C<SimpleButton>(f, "btnOK").PerformClick());
+        f.Close();
+      });
+      C<SimpleButton>(_form, "btnNeuesWG").PerformClick();
+
+      Assert.Null(fehler);
+      RConnect.Daten.SonderAfA sonderAfA = RConnect.Daten.Hostdaten.Aktuell.FindMandant(1000).Wirtschaftsgueter.Single(w => w.Bezeichnung == "Hobelbank").SonderAfA;
+      Assert.Equal(new object[] { 5, 0m }, new object[] { sonderAfA.BGZ, sonderAfA.Jahre.Sum(j => j.Betrag) });
+    }
+
+    [Fact]
     public void Job8_FehlendeTaxonomien_KontenOhneZuordenbareAfA()
     {
       Oeffnen();
