@@ -13,6 +13,7 @@ namespace Common.App.Anl.Inventur
         public PrintDialog()
         {
             InitializeComponent();
+            RefreshPrintButton();
             this.Refresh();
             if (defaultModus == ModusEnum.AlleWgOhneEtikett)
             {

@@ -70,30 +70,37 @@ namespace Common.App.Anl.Inventur
         private void btnSearchFilterStandort_Click(object sender, EventArgs e)
         {
             auswahlDialogOffen = true;
-            Assembly source = Assembly.Load("Common.App.Anl.StandortVerwaltung");
-
-            if (source != null)
+            // The flag is reset also when the module cannot be loaded or its dialog throws.
+            try
             {
-                Type type = source.GetType("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
-                object pObject = source.CreateInstance("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
+                Assembly source = Assembly.Load("Common.App.Anl.StandortVerwaltung");
 
-                if (pObject != null)
+                if (source != null)
                 {
-                    MethodInfo method = type.GetMethod("Start");
-                    if (method != null)
+                    Type type = source.GetType("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
+                    object pObject = source.CreateInstance("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
+
+                    if (pObject != null)
                     {
-                        object[] parameters = new object[] { "out standortNummer", mandant.ToString(), wjBeginn.ToString("dd.MM.yyyy"), "1" };
-                        // Invoke copies out/ref results back into the argument array, so slot 0 is
-                        // read afterwards. If it does not parse as UInt64, nothing is added.
-                        method.Invoke(pObject, parameters);
-                        if (UInt64.TryParse(parameters[0].ToString(), out UInt64 value))
+                        MethodInfo method = type.GetMethod("Start");
+                        if (method != null)
                         {
-                            filter.AddStandort(value);
+                            object[] parameters = new object[] { "out standortNummer", mandant.ToString(), wjBeginn.ToString("dd.MM.yyyy"), "1" };
+                            // Invoke copies out/ref results back into the argument array, so slot 0 is
+                            // read afterwards. If it does not parse as UInt64, nothing is added.
+                            method.Invoke(pObject, parameters);
+                            if (UInt64.TryParse(parameters[0].ToString(), out UInt64 value))
+                            {
+                                filter.AddStandort(value);
+                            }
                         }
                     }
                 }
             }
-            auswahlDialogOffen = false;
+            finally
+            {
+                auswahlDialogOffen = false;
+            }
         }
 
         private void SettingsDialog_Deactivate(object sender, EventArgs e)
@@ -225,9 +232,12 @@ namespace Common.App.Anl.Inventur
         private void SettingsDialog_Paint(object sender, PaintEventArgs e)
         {
             // Keeps the column chooser over the panel area, in screen coordinates, on every
-            // repaint.
-            gridViewGruppierung.CustomizationForm.Bounds =
-                    groupControlGruppierung.RectangleToScreen(panelGruppierungColChooser.Bounds);
+            // repaint while it is open.
+            if (gridViewGruppierung.CustomizationForm != null)
+            {
+                gridViewGruppierung.CustomizationForm.Bounds =
+                        groupControlGruppierung.RectangleToScreen(panelGruppierungColChooser.Bounds);
+            }
         }
 
         private void SettingsDialog_FormClosing(object sender, FormClosingEventArgs e)

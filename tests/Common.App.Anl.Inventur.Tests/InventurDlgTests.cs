@@ -369,6 +369,15 @@ namespace Common.App.Anl.Inventur.Tests
             Assert.Equal(2, etiketten.Length);
             Assert.StartsWith("480;", etiketten[1]);
             Assert.Contains(";2;\"Laptop\";", etiketten[1]);
+
+            // The next dialog's button shows the remembered target, the preview.
+            int bild = -1;
+            Klick(dlg, "btnDrucken", form =>
+            {
+                bild = Suche<DropDownButton>(form).ImageIndex;
+                Antwort(DialogResult.Cancel)(form);
+            });
+            Assert.Equal(87, bild);
         }
 
         [Fact]
