@@ -64,13 +64,13 @@ namespace Common.Business.Anl.Etiketten
         AnlNummer += wgPos.ZusatzNummer.ToString();
       }
 
-      // Line breaks are normalised to Environment.NewLine here so that WriteToCSV can replace
-      // exactly that sequence with a space.
-      WgBezeichnung = wgPos.Bezeichnung.Replace("\r\n", Environment.NewLine);
+      // Line breaks (CRLF, bare CR or LF) are normalised to Environment.NewLine here so that
+      // WriteToCSV can replace exactly that sequence with a space.
+      WgBezeichnung = wgPos.Bezeichnung.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Environment.NewLine);
       InventarNummer = wgPos.InventarNummer;
 
       FibuKonto = fibuKontoPos.Nummer;
-      FibuKontoBez = fibuKontoPos.Bezeichnung.Replace("\r\n", Environment.NewLine);
+      FibuKontoBez = fibuKontoPos.Bezeichnung.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Environment.NewLine);
 
       // Without an asset record only the number, name, inventory number and account come from the
       // positions; every other field keeps its default (zero, null, false or DateTime.MinValue).

@@ -80,8 +80,8 @@ namespace Common.Business.Anl.Etiketten
 
       // Two levels are requested, so the root's children are the account positions and their
       // children are the assets; the nested loops depend on this depth.
-      parameter.GliederungsEbenen.Add(PositionsArt.Wirtschaftsgut);
       parameter.GliederungsEbenen.Add(PositionsArt.WirtschaftsgutPosition);
+      parameter.GliederungsEbenen.Add(PositionsArt.Wirtschaftsgut);
 
       IAuswPosition wurzelPos = wj.LoadAuswertung(parameter).WurzelPosition;
 

@@ -33,8 +33,8 @@ namespace RConnect.Objekte
 
     /// <summary>
     /// Die Wirtschaftsgüter im Zeitraum (angeschafft bis zum Ende, nicht vor dem Beginn abgegangen),
-    /// die der Filter durchlässt, unter der Wurzel nach Konto und Nummer, so tief wie die
-    /// GliederungsEbenen es verlangen. Gruppen ohne Wirtschaftsgut gibt es nicht.
+    /// die der Filter durchlässt, unter der Wurzel nach Konto und Nummer, in den GliederungsEbenen
+    /// in ihrer Reihenfolge. Gruppen ohne Wirtschaftsgut gibt es nicht.
     /// </summary>
     public IAuswertung LoadAuswertung(AuswertungsParameter parameter)
     {
@@ -48,19 +48,26 @@ namespace RConnect.Objekte
       {
         wurzel.Wirtschaftsgueter.Add(wg);
         AuswPosition eltern = wurzel;
-        if (parameter.GliederungsEbenen.Contains(PositionsArt.WirtschaftsgutPosition))
+        foreach (PositionsArt ebene in parameter.GliederungsEbenen)
         {
-          eltern = wurzel.Unterpositionen.Cast<AuswPosition>().FirstOrDefault(p => p.Nummer == wg.FibuKonto);
-          if (eltern == null)
+          AuswPosition position;
+          if (ebene == PositionsArt.Wirtschaftsgut)
           {
-            eltern = new AuswPosition(_mandant, parameter, PositionsArt.WirtschaftsgutPosition, wg.FibuKonto, _mandant.FindKonto(wg.FibuKonto)?.Bezeichnung ?? "");
-            wurzel.Unterpositionen.Add(eltern);
+            position = new AuswPositionWirtschaftsgut(_mandant, parameter, wg);
+            eltern.Unterpositionen.Add(position);
           }
-          eltern.Wirtschaftsgueter.Add(wg);
-        }
-        if (parameter.GliederungsEbenen.Contains(PositionsArt.Wirtschaftsgut))
-        {
-          eltern.Unterpositionen.Add(new AuswPositionWirtschaftsgut(_mandant, parameter, wg));
+          else
+          {
+            // Eine Kontenposition je Konto unter ihrer Elternposition.
+            position = eltern.Unterpositionen.Cast<AuswPosition>().FirstOrDefault(p => p.PosArt == ebene && p.Nummer == wg.FibuKonto);
+            if (position == null)
+            {
+              position = new AuswPosition(_mandant, parameter, ebene, wg.FibuKonto, _mandant.FindKonto(wg.FibuKonto)?.Bezeichnung ?? "");
+              eltern.Unterpositionen.Add(position);
+            }
+            position.Wirtschaftsgueter.Add(wg);
+          }
+          eltern = position;
         }
       }
       return new Auswertung { WurzelPosition = wurzel };
