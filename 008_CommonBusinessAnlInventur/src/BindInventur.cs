@@ -200,10 +200,9 @@ namespace Common.Business.Anl.Inventur
                                     //Wgs die nun bereits als WG erfasst wurden -> aus der Liste entfernen
                                     if (wg != null)
                                     {
-                                        // Removes by the entry's key, not the asset's; when the
-                                        // asset was found by inventory number or id under another
-                                        // key, it remains in wgMap.
-                                        wgMap.Remove(wgKey);
+                                        // Removes by the asset's own key, which differs from the
+                                        // entry's when the asset was found by inventory number or id.
+                                        wgMap.Remove(GenerateWgKey(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer));
                                     }
                                 }
                             }
@@ -216,41 +215,45 @@ namespace Common.Business.Anl.Inventur
             }
             
             //nicht Erfasste WGs
-            foreach (IWirtschaftsgut wg in wgMap.Values)
+            // Without a stocktake management there is no default stocktake to list them in.
+            if (inventurVw != null)
             {
-                // Uses the default stocktake; dummyEntry may be null when the asset has no entry
-                // there, and the new entry then has status NichtErfasst with no key.
-                IAnlInventurEintrag dummyEntry = wj.InventurVerwaltung.DefaultInventur.Find(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer);
-                BindInventurEntry invEntry = new BindInventurEntry(wj.InventurVerwaltung.DefaultInventur, dummyEntry, wj, wg, null, worker);
-
-                List<BindInventurEntry> committedList;
-                if(dicPotentialCommitted != null && dicPotentialCommitted.TryGetValue(GenerateWgKey(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer), out committedList))
+                foreach (IWirtschaftsgut wg in wgMap.Values)
                 {
-                    foreach(BindInventurEntry committedEntry in committedList)
+                    // Uses the default stocktake; dummyEntry may be null when the asset has no entry
+                    // there, and the new entry then has status NichtErfasst with no key.
+                    IAnlInventurEintrag dummyEntry = wj.InventurVerwaltung.DefaultInventur.Find(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer);
+                    BindInventurEntry invEntry = new BindInventurEntry(wj.InventurVerwaltung.DefaultInventur, dummyEntry, wj, wg, null, worker);
+
+                    List<BindInventurEntry> committedList;
+                    if(dicPotentialCommitted != null && dicPotentialCommitted.TryGetValue(GenerateWgKey(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer), out committedList))
                     {
-                        // Notes from several scrapped entries are joined with CRLF, each prefixed
-                        // with the employee when both note and employee are present, for example
-                        // "Name: broken".
-                        if (!string.IsNullOrEmpty(invEntry.InventurNotiz))
+                        foreach(BindInventurEntry committedEntry in committedList)
                         {
-                            invEntry.InventurNotiz += "\r\n";
+                            // Notes from several scrapped entries are joined with CRLF, each prefixed
+                            // with the employee when both note and employee are present, for example
+                            // "Name: broken".
+                            if (!string.IsNullOrEmpty(invEntry.InventurNotiz))
+                            {
+                                invEntry.InventurNotiz += "\r\n";
+                            }
+                            if (!string.IsNullOrWhiteSpace(committedEntry.InventurNotiz) && !string.IsNullOrWhiteSpace(committedEntry.Mitarbeiter))
+                            {
+                                invEntry.InventurNotiz += committedEntry.Mitarbeiter;
+                                invEntry.InventurNotiz += ": ";
+                            }
+                            invEntry.InventurNotiz += committedEntry.InventurNotiz;
                         }
-                        if (!string.IsNullOrWhiteSpace(committedEntry.InventurNotiz) && !string.IsNullOrWhiteSpace(committedEntry.Mitarbeiter))
-                        {
-                            invEntry.InventurNotiz += committedEntry.Mitarbeiter;
-                            invEntry.InventurNotiz += ": ";
-                        }
-                        invEntry.InventurNotiz += committedEntry.InventurNotiz;
                     }
-                }
 
-                invEntry.IsNichtInAppErfasst = true;
+                    invEntry.IsNichtInAppErfasst = true;
                  
-                NichtErfassteWg.Add(invEntry);
+                    NichtErfassteWg.Add(invEntry);
 
-                // Set after IsNichtInAppErfasst so the status stays NichtErfasst even if the
-                // constructor chose another one.
-                invEntry.InvStatus = BindInventurEntry.InventurStatusEnum.NichtErfasst;
+                    // Set after IsNichtInAppErfasst so the status stays NichtErfasst even if the
+                    // constructor chose another one.
+                    invEntry.InvStatus = BindInventurEntry.InventurStatusEnum.NichtErfasst;
+                }
             }
         }
 
@@ -345,13 +348,17 @@ namespace Common.Business.Anl.Inventur
                                 }
                             }
 
-                            // If BeginUpdate fails, the flag is not saved but the entry is still
-                            // marked as saved below.
+                            // If BeginUpdate fails, the flag is not saved and the take-over stops
+                            // before the entry is marked as saved.
                             if(anlInventurEintrag.BeginUpdate(anlInventurEintrag.GetContext()) == 0)
                             {
                                 anlInventurEintrag.SetGeprueft(entry.MarkedGeprueft);
 
                                 anlInventurEintrag.CommitUpdate();
+                            }
+                            else
+                            {
+                                throw new Exception("Inventureintrag konnte nicht gesperrt werden.");
                             }
                         }
 

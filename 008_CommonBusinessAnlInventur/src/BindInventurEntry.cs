@@ -297,7 +297,7 @@ namespace Common.Business.Anl.Inventur
                 this.ZugeordnetesWgId = entry.GetZugeordnetesWgId();
                 this.InventurInventarnummer = entry.GetInventarnummer();
 
-                if (this.InvStatus == InventurStatusEnum.WgOhneEtikett)
+                if (this.InvStatus == InventurStatusEnum.WgOhneEtikett && wg != null)
                 {
                     //IDT-7114: Standort/Invnr verwenden aus App
                     this.dorrinexOriginalInventarnummer = this.InventurInventarnummer = wg.InventarNummer;

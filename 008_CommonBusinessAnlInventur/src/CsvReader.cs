@@ -84,10 +84,9 @@ namespace Common.Business.Anl.Inventur
                     else
                     {
                         // Last field on the line: if it was quoted, the closing quote is cut off.
-                        // The search is not limited to quoted fields, so an unquoted last field
-                        // also ends at any quote it contains.
+                        // An unquoted last field keeps any quote it contains.
                         int secondTextDelimiter = line.IndexOf(textDelimiter, readStartIndex);
-                        if (secondTextDelimiter >= 0)
+                        if (fieldInfo.TextDelimiter && secondTextDelimiter >= 0)
                         {
                             fieldValue = line.Substring(readStartIndex, secondTextDelimiter - readStartIndex);
                         }

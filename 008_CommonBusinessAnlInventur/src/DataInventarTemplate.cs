@@ -364,6 +364,10 @@ namespace Common.Business.Anl.Inventur
                 return false;
             }
 
+            // Starts from empty lists, so a second call or a call after Import writes no rows twice.
+            this.StandortListe.Clear();
+            this.WgListe.Clear();
+            this.WgListeOhneEtikett.Clear();
             this.MandantNummer = this.AnlProject.GetMandantenNummer();
             this.MandantBezeichnung = this.AnlProject.GetMandatenBezeichnung();
             var wirtschaftsjahr = this.AnlProject.GetAktWj();

@@ -244,16 +244,18 @@ namespace Common.Business.Anl.Inventur
                             {
                                 // The assignment is written only if both the inventory and the
                                 // entry enter update mode; the commit still runs either way, and
-                                // only its result is checked.
+                                // an assignment not written fails like a failed commit.
+                                var zugeordnet = false;
                                 if (inventur.BeginUpdate(inventur.GetContext()) == 0)
                                 {
                                     if (inventarEintrag.BeginUpdate(inventur.GetContext()) == 0)
                                     {
                                         inventarEintrag.SetZugeordnetesWg(newWg);
+                                        zugeordnet = true;
                                     }
                                 }
 
-                                if (inventur.CommitUpdate() != 0)
+                                if (inventur.CommitUpdate() != 0 || !zugeordnet)
                                 {
                                     throw new Exception("Fehler bei der Zuordnung des Wirtschaftsgutes");
                                 }
@@ -279,15 +281,17 @@ namespace Common.Business.Anl.Inventur
 
                         // Zuordnung aufheben
                         var wgId = inventarEintrag.GetZugeordnetesWgId();
+                        var aufgehoben = false;
                         if (inventur.BeginUpdate(inventur.GetContext()) == 0)
                         {
                             if (inventarEintrag.BeginUpdate(inventur.GetContext()) == 0)
                             {
                                 inventarEintrag.SetZugeordnetesWg((IWirtschaftsgut)null);
+                                aufgehoben = true;
                             }
                         }
 
-                        if (inventur.CommitUpdate() != 0)
+                        if (inventur.CommitUpdate() != 0 || !aufgehoben)
                         {
                             throw new Exception("Fehler bei der Aufhebung der Wirtschaftsgutzuordnung");
                         }
@@ -343,7 +347,9 @@ namespace Common.Business.Anl.Inventur
             var wj = GetWirtschaftsjahr();
             if (wj != null)
             {
-                if (importData.WgListe.Count > 0)
+                // ImportInventur also checks client and fiscal year for a file with only
+                // unlabelled rows.
+                if (importData.WgListe.Count > 0 || importData.WgListeOhneEtikett.Count > 0)
                 {
                     ImportInventur(importData, wj);
                 }

@@ -12,11 +12,11 @@ namespace Common.Business.Anl.Inventur.Tests
         [Fact]
         public void CsvReader_TrennerImTextLeerzeilenUndTrennerAmEnde()
         {
-            File.WriteAllText(Datei("r.csv"), "a;\"b;c\";d\r\n\r\nx;y;\r\n", Encoding.Default);
+            File.WriteAllText(Datei("r.csv"), "a;\"b;c\";d\r\n\r\nx;y;\r\nRohr;2\"\r\n", Encoding.Default);
             var reader = new CsvReader(Datei("r.csv"));
             reader.ReadCsv(';', '"');
 
-            Assert.Equal(new[] { "a|b;c|d", "x|y|" }, reader.LineInfoList.Select(l => string.Join("|", l.Select(f => f.FieldValue))));
+            Assert.Equal(new[] { "a|b;c|d", "x|y|", "Rohr|2\"" }, reader.LineInfoList.Select(l => string.Join("|", l.Select(f => f.FieldValue))));
             Assert.True(reader.LineInfoList[0][1].TextDelimiter);
         }
 

@@ -114,11 +114,12 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Theory]
-        [InlineData("2000;\"Andere\";01.01.2026;31.12.2026;", "Falscher Mandant")]
-        [InlineData("1000;\"Muster GmbH\";01.01.2025;31.12.2025;", "Falsches Wirtschaftsjahr")]
-        public void Job3_ImportCsv_FremdeDatei(string mdWj, string meldung)
+        [InlineData("2000;\"Andere\";01.01.2026;31.12.2026;", "Falscher Mandant", "\"INV-0001\";420;1;0;\"Drehmaschine\";2;2;\"\";\"\";Gescannt;")]
+        [InlineData("1000;\"Muster GmbH\";01.01.2025;31.12.2025;", "Falsches Wirtschaftsjahr", "\"INV-0001\";420;1;0;\"Drehmaschine\";2;2;\"\";\"\";Gescannt;")]
+        [InlineData("2000;\"Andere\";01.01.2026;31.12.2026;", "Falscher Mandant", "\"\";0;0;0;\"Stuhl\";5;4;\"\";\"neu\";Neu;")]
+        public void Job3_ImportCsv_FremdeDatei(string mdWj, string meldung, string zeile)
         {
-            string datei = Csv(mdWj, "\"INV-0001\";420;1;0;\"Drehmaschine\";2;2;\"\";\"\";Gescannt;");
+            string datei = Csv(mdWj, zeile);
 
             Assert.StartsWith(meldung, Assert.Throws<Exception>(() => worker.ImportCsv(datei)).Message);
         }
@@ -174,6 +175,22 @@ namespace Common.Business.Anl.Inventur.Tests
             bind = worker.RefreshInventurAuswertung();
             Assert.Contains("480-3", Wgs(bind.NichtErfassteWg));
             Assert.Equal("Wirtschaftsgüter ohne Etikett", bind.WgOhneEtikett.Single().GroupGeprueft);
+        }
+
+        [Fact]
+        public void Job6_UeberDieIdZugeordnetesWgOhneEtikettIstErfasst()
+        {
+            // The entry without label holds only the id of the shelf 480-3, not its numbers.
+            JObject daten = JObject.Parse(File.ReadAllText(Datei("hostdata.json")));
+            daten.SelectToken("$..Eintraege[?(@.Key == 104)]")["WgId"] = 5;
+            File.WriteAllText(Datei("zugeordnet.json"), daten.ToString());
+            Environment.SetEnvironmentVariable("ANL_HOSTDATA", Datei("zugeordnet.json"));
+            using (Worker zugeordnet = new Worker(1000))
+            {
+                BindInventur bind = zugeordnet.RefreshInventurAuswertung();
+                Assert.Equal("Wirtschaftsgüter ohne Etikett (zugeordnet)", bind.WgOhneEtikett.Single().GroupGeprueft);
+                Assert.DoesNotContain("480-3", Wgs(bind.NichtErfassteWg));
+            }
         }
 
         [Fact]
