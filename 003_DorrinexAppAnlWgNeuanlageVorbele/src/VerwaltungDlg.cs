@@ -86,6 +86,7 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung
         vorbelegung.Nutzungsdauer = dlg.nutzungsdauer;
         worker.VorbelegungAktualisieren(vorbelegung);
       }
+      dlg.Dispose();
 
       return 0;
     }
@@ -190,6 +191,7 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung
         // Adding an entry leaves the template file alone, so its existence is not checked again.
         UpdateUiState(false);
       }
+      dlg.Dispose();
     }
 
     private void btnDelete_Click(object sender, EventArgs e)
