@@ -184,13 +184,13 @@ namespace Dorrinex.App.Anl.Base
         /// </summary>
         private string GetUserName()
         {
-            string str = ApplicationFactory.Application.UserName;
+            string userName = ApplicationFactory.Application.UserName;
             if (!ApplicationFactory.Application.AuthorizationEnabled)
             {
-                str = "ADMIN";
+                userName = "ADMIN";
             }
 
-            return str;
+            return userName;
         }
 
         /// <summary>

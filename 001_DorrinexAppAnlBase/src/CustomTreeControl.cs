@@ -59,10 +59,10 @@ namespace Dorrinex.App.Anl.Base
 
 			this.DataSource = dataSet.Tables["DataRows"];
 
-			this.NodeCellStyle += new GetCustomNodeCellStyleEventHandler(_tree_NodeCellStyle);
+			this.NodeCellStyle += new GetCustomNodeCellStyleEventHandler(MyTreeList_NodeCellStyle);
 			this.DoubleClick += new EventHandler(MyTreeList_DoubleClick);
 			this.OptionsPrint.UsePrintStyles = false;
-			this.CustomNodeCellEdit += new GetCustomNodeCellEditEventHandler(_tree_CustomNodeCellEdit);
+			this.CustomNodeCellEdit += new GetCustomNodeCellEditEventHandler(MyTreeList_CustomNodeCellEdit);
 			this.OptionsView.ShowIndicator = false;
 			this.OptionsSelection.EnableAppearanceFocusedCell = false;
 			this.OptionsView.FocusRectStyle = DevExpress.XtraTreeList.DrawFocusRectStyle.None;
@@ -242,7 +242,7 @@ namespace Dorrinex.App.Anl.Base
 			}
 		}
 
-		private void _tree_NodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
+		private void MyTreeList_NodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
 		{
 			// The row-wide format goes first and the cell-specific one second. The second call
 			// starts from the font already set, so bold from the row stays, and a non-zero cell
@@ -251,7 +251,7 @@ namespace Dorrinex.App.Anl.Base
 			FormatNodeCell(e, e.Column.FieldName);
 		}
 
-		private void _tree_CustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
+		private void MyTreeList_CustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
 		{
 			object cellValue = e.Node.GetValue(e.Column.FieldName);
 
@@ -270,9 +270,9 @@ namespace Dorrinex.App.Anl.Base
 
 		private void MyTreeList_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
 		{
-			KeyValuePair<int, int> mergedList = new KeyValuePair<int, int>(e.Node.Id, e.Column.ColumnIndex);
+			KeyValuePair<int, int> mergedCellKey = new KeyValuePair<int, int>(e.Node.Id, e.Column.ColumnIndex);
 			// Cells recorded as merge targets in the view info are drawn left-aligned.
-			if (ViewInfo.MergedCellsDict.ContainsKey(mergedList))
+			if (ViewInfo.MergedCellsDict.ContainsKey(mergedCellKey))
 			{
 				e.Appearance.TextOptions.HAlignment = HorzAlignment.Near;
 			}
@@ -355,7 +355,7 @@ namespace Dorrinex.App.Anl.Base
 		/// A cell merges into its left neighbour when its format row (row id, column) has
 		/// MergeWithPrevCol set. Id 0 never merges.
 		/// </summary>
-		private bool IsMergeWithPrevVol(RowInfo ri, int cellIndex)
+		private bool IsMergeWithPrevCol(RowInfo ri, int cellIndex)
 		{
 			var result = false;
 
@@ -365,15 +365,15 @@ namespace Dorrinex.App.Anl.Base
 
 			if (id != 0 && ((MyTreeList)TreeList).FormatTable != null)
 			{
-				var reoCol = ((MyTreeList)TreeList).FormatTable.Rows.Find(new object[] 
+				var formatRow = ((MyTreeList)TreeList).FormatTable.Rows.Find(new object[] 
 					{ 
 						id, 
 						col.FieldName 
 					});
 
-				if (reoCol != null)
+				if (formatRow != null)
 				{
-					result = !reoCol.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
+					result = !formatRow.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(formatRow[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
 				}
 			}
 			return result;
@@ -389,7 +389,7 @@ namespace Dorrinex.App.Anl.Base
 			// cellIndex stay valid after the list is changed.
 			for (int cellIndex = ri.Cells.Count - 1; cellIndex > 0; cellIndex--)
 			{
-				if (IsMergeWithPrevVol(ri, cellIndex))
+				if (IsMergeWithPrevCol(ri, cellIndex))
 				{
 					CellInfo prevCell = ri.Cells[cellIndex - 1];
 					CellInfo currCell = ri.Cells[cellIndex];
@@ -472,7 +472,7 @@ namespace Dorrinex.App.Anl.Base
 			this.printer = printer;
 		}
 
-		private bool IsMergedWithPrevVol(RowInfo ri, TreeListColumn col)
+		private bool IsMergedWithPrevCol(RowInfo ri, TreeListColumn col)
 		{
 			bool result = false;
 
@@ -480,14 +480,14 @@ namespace Dorrinex.App.Anl.Base
 
 			if (id != 0 && ((MyTreeList) treeList).FormatTable != null)
 			{
-				var reoCol = ((MyTreeList) treeList).FormatTable.Rows.Find(new object[] 
+				var formatRow = ((MyTreeList) treeList).FormatTable.Rows.Find(new object[] 
 				{ 
 					id, 
 					col.FieldName 
 				});
-				if (reoCol != null)
+				if (formatRow != null)
 				{
-					result = !reoCol.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(reoCol[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
+					result = !formatRow.IsNull(MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL) && Convert.ToBoolean(formatRow[MyTreeList.FORMAT_COL_MERGE_WITH_PREV_COL]);
 				}
 			}
 			return result;
@@ -499,7 +499,7 @@ namespace Dorrinex.App.Anl.Base
 			// A cell merged into its predecessor gets no brick (null). The first cell of a run
 			// grows by the width of each following merged column. Widening stops at the first
 			// later column that is not merged.
-			if (!IsMergedWithPrevVol(cell.RowInfo, cell.Column))
+			if (!IsMergedWithPrevCol(cell.RowInfo, cell.Column))
 			{
 				brick = base.CreateCellBrick(cell, node);
 
@@ -509,7 +509,7 @@ namespace Dorrinex.App.Anl.Base
 				{
 					if (wrapper.Column.VisibleIndex > cell.Column.VisibleIndex)
 					{
-						if (IsMergedWithPrevVol(cell.RowInfo, wrapper.Column))
+						if (IsMergedWithPrevCol(cell.RowInfo, wrapper.Column))
 						{
 							Rectangle bounds = cell.EditorViewInfo.Bounds;
 							bounds.Width += wrapper.Bounds.Width;
