@@ -217,7 +217,7 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung
     private Vorbelegung GetVorbelegungEintragByRowHandle(int rowHandle)
     {
       // int.MinValue is the grid's invalid row handle, meaning no row is focused.
-      if (rowHandle == int.MinValue)
+      if (rowHandle == DevExpress.XtraGrid.GridControl.InvalidRowHandle)
       {
         return null;
       }
@@ -229,11 +229,11 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung
       // A view row handle is not a list index once sorting or the auto filter row is involved, so
       // it is mapped back to the data source index. Non-data rows give a negative index and fail
       // the bounds check.
-      int dataRowHandle = gridVorbelegungenView.GetDataSourceRowIndex(rowHandle);
+      int dataSourceIndex = gridVorbelegungenView.GetDataSourceRowIndex(rowHandle);
 
-      if (dataRowHandle >= 0 && dataRowHandle < eintraege.Count)
+      if (dataSourceIndex >= 0 && dataSourceIndex < eintraege.Count)
       {
-        eintrag = eintraege[dataRowHandle];
+        eintrag = eintraege[dataSourceIndex];
       }
 
       return eintrag;

@@ -115,29 +115,29 @@ namespace Dorrinex.App.Anl.WgNeuanlageVorbelegungsVerwaltung.Business
 
                 IAnlWgNeuanlageVorbelegungsVerwaltung v = prj.GetWgNeuanlageVorbelegungsVerwaltung(wj);
 
-                foreach (IAnlWgNeuanlageVorbelegung x in v)
+                foreach (IAnlWgNeuanlageVorbelegung eintrag in v)
                 {
-                    Vorbelegung y = new Vorbelegung(x.Id);
-                    y.KontoNummer       = x.KontoNummer;
-                    y.Art               = x.Art;
-                    y.Nutzungsdauer     = x.Nutzungsdauer;
+                    Vorbelegung vorbelegung = new Vorbelegung(eintrag.Id);
+                    vorbelegung.KontoNummer       = eintrag.KontoNummer;
+                    vorbelegung.Art               = eintrag.Art;
+                    vorbelegung.Nutzungsdauer     = eintrag.Nutzungsdauer;
 
                     // A stored Art with no entry in AfAArten still gets a row, shown with the
                     // caption "?", so unknown types never stop the list from loading.
-                    if (AfAArtenCaptions.ContainsKey(y.Art))
-                        y.ArtCaption = AfAArtenCaptions[y.Art];
+                    if (AfAArtenCaptions.ContainsKey(vorbelegung.Art))
+                        vorbelegung.ArtCaption = AfAArtenCaptions[vorbelegung.Art];
                     else
                     {
                         Static.ANLINTERNALLOG("Unerwartetes Ereignis.");
-                        y.ArtCaption = "?";
+                        vorbelegung.ArtCaption = "?";
                     }
 
                     // The account description is set only when the lookup returns 0; otherwise
                     // KontoBezeichnung keeps whatever value Vorbelegung starts with.
-                    if (v.GetFibuKontoNummerBezeichnung(y.KontoNummer, out string bezeichnung) == 0)
-                        y.KontoBezeichnung = bezeichnung;
+                    if (v.GetFibuKontoNummerBezeichnung(vorbelegung.KontoNummer, out string bezeichnung) == 0)
+                        vorbelegung.KontoBezeichnung = bezeichnung;
 
-                    Vorbelegungen.Add(y);
+                    Vorbelegungen.Add(vorbelegung);
                 }
             }
 
