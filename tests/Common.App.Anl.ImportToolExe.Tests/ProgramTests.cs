@@ -60,7 +60,7 @@ namespace Common.App.Anl.ImportToolExe.Tests
     }
 
     [Fact]
-    public void Job1_HauptfensterListetDieDatenfelderDerDatei()
+    public void HauptfensterListetDieDatenfelderDerDatei()
     {
       string mitgeliefert = File.ReadAllText(Path.Combine(Basis, "import", "anl", "ImportTool", "AnlDataFields.xml"));
 
@@ -76,7 +76,7 @@ namespace Common.App.Anl.ImportToolExe.Tests
     }
 
     [Fact]
-    public void Job2_OhneDateiEndetDerStartInDerMeldungMitDemDateinamen()
+    public void OhneDateiEndetDerStartInDerMeldungMitDemDateinamen()
     {
       List<string> ausgabe = Starten(null);
 
@@ -97,7 +97,7 @@ namespace Common.App.Anl.ImportToolExe.Tests
     }
 
     [Fact]
-    public void Job3_DebugConsoleZeigtDieTraceZeilenDesStarts()
+    public void DebugConsoleZeigtDieTraceZeilenDesStarts()
     {
       List<string> ausgabe = Starten("<AnlDataFields />", "-DebugConsole");
 
