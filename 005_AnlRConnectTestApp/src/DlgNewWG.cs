@@ -67,10 +67,10 @@ namespace AnlRConnectTestApp
                     // Movements are filtered to the fiscal year from its start to its end.
                     BewegungenFilter filter = new BewegungenFilter(this._wj.Beginn, this._wj.Ende);
                     IBewegungenVerwaltung bverw = wg.GetBewegungenVerwaltung(filter);
-                    IBewegung irgendeineBewegung = null;
-                    bverw.CreateBewegung(BuchungTyp.BuchungTypAnschHK, anschaffungsDatum, ref irgendeineBewegung);
-                    irgendeineBewegung.BetragAKHK = akhk;
-                    bverw.SaveBewegung(irgendeineBewegung);
+                    IBewegung anschaffungsBewegung = null;
+                    bverw.CreateBewegung(BuchungTyp.BuchungTypAnschHK, anschaffungsDatum, ref anschaffungsBewegung);
+                    anschaffungsBewegung.BetragAKHK = akhk;
+                    bverw.SaveBewegung(anschaffungsBewegung);
                 }
 
                 // NDak

@@ -1,300 +1,153 @@
-using System;
 using System.Collections.Generic;
 using RConnect.Definitions.Anl;
 
 namespace AnlRConnectTestApp
 {
-    #region Table (version 2)
-
+  /// <summary>
+  /// Vertritt ein einzelnes Element im verwendeten Standardtestdatensatz.
+  /// </summary>
+  internal class TableItem: BaseTableItem
+  {
     /// <summary>
-    /// Abstract base for table rows; each subclass returns its child row for a given row index
-    /// through GetSubItem.
+    /// Root constructor. It builds this row and then collects every descendant into its own
+    /// SubItems.
     /// </summary>
-    internal abstract class BaseTableItem
+    public TableItem(IAuswPosition position)
     {
-        #region member
-        protected int _level;
-        #endregion
-        #region item utilities
-        internal bool Bold { get; set; }
-        public abstract BaseTableItem GetSubItem(int nRow);
-        #endregion
+      Init(position);
+      FillSubItems(position, _level);
     }
 
-    #region IAB
-    /// <summary>
-    /// Flattens one investment-deduction record into display values: dates as dd.MM.yyyy text,
-    /// per-fiscal-year amounts as lists indexed by year, and one entry per voucher.
-    /// </summary>
-    internal class IABTableItem
+    public TableItem(IAuswPosition position, int level)
     {
-        #region constructor
-        public IABTableItem(IInvestitionsabzugsbetrag iab)
-        {
-            // Allgemein
-            EindeutigeID = iab.GetEindeutigeID();
-            Bezeichnung = iab.GetBezeichnung();
-            DateTime dateValue;
-            dateValue = iab.GetBildungsdatum();
-            // DateTime.MinValue marks an unset date; the property then stays null instead of
-            // showing 01.01.0001.
-            if (dateValue > DateTime.MinValue)
-            {
-                Bildungsdatum = dateValue.ToString("dd.MM.yyyy");
-            }
-            VollstaendigeAufloesungWJ = iab.GetVollstaendigeAufloesungWJ();
-            uint maxCount;
-            // Bildung
-            maxCount = iab.GetBildungAnzahlWirtschaftsjahre();
-            // A full-reversal year of 0 means none and leaves the count alone; otherwise the lists
-            // stop at that year. Example: 5 formation years with full reversal in year 3 gives
-            // lists of 3 entries.
-            if (VollstaendigeAufloesungWJ > 0 && VollstaendigeAufloesungWJ <= maxCount)
-            {
-                maxCount = VollstaendigeAufloesungWJ;
-            }
-            VoraussichtlicheAKHK = new List<decimal>();
-            // Both formation lists are filled over the same count, so index i refers to the same
-            // fiscal year in each.
-            for (uint i = 0; i < maxCount; i++)
-            {
-                VoraussichtlicheAKHK.Add(iab.GetVoraussichtlicheAKHK(i));
-            }
-            BildungBetrag = new List<decimal>();
-            for (uint i = 0; i < maxCount; i++)
-            {
-                BildungBetrag.Add(iab.GetBildungBetrag(i));
-            }
-            // Anschaffung
-            maxCount = iab.GetAnschaffungAnzahlWirtschaftsjahre();
-            if (VollstaendigeAufloesungWJ > 0 && VollstaendigeAufloesungWJ <= maxCount)
-            {
-                maxCount = VollstaendigeAufloesungWJ;
-            }
-            AnschaffungDatum = new List<string>();
-            AnschaffungAKHK = new List<decimal>();
-            AnschaffungBetrag = new List<decimal>();
-            HinterlegtesWirtschaftsgut = new List<string>();
-            AnschaffungBewegungAmWirtschaftsgutBetrag = new List<decimal>();
-            AnschaffungBewegungAmWirtschaftsgutHinterlegen = new List<bool>();
-            // Rückgängigmachung
-            maxCount = iab.GetRueckgaengigmachungAnzahlWirtschaftsjahre();
-            if (VollstaendigeAufloesungWJ > 0 && VollstaendigeAufloesungWJ <= maxCount)
-            {
-                maxCount = VollstaendigeAufloesungWJ;
-            }
-            RueckgaengigmachungDatum = new List<string>();
-            for (uint i = 0; i < maxCount; i++)
-            {
-                DateTime date = iab.GetRueckgaengigmachungDatum(i);
-                if (date > DateTime.MinValue)
-                {
-                    RueckgaengigmachungDatum.Add(date.ToString("dd.MM.yyyy"));
-                }
-                else
-                {
-                    // An empty string keeps the slot, so the date list stays the same length as
-                    // the amount lists.
-                    RueckgaengigmachungDatum.Add("");
-                }
-            }
-            RueckgaengigmachungAKHK = new List<decimal>();
-            for (uint i = 0; i < maxCount; i++)
-            {
-                RueckgaengigmachungAKHK.Add(iab.GetRueckgaengigmachungAKHK(i));
-            }
-            RueckgaengigmachungBetrag = new List<decimal>();
-            for (uint i = 0; i < maxCount; i++)
-            {
-                RueckgaengigmachungBetrag.Add(iab.GetRueckgaengigmachungBetrag(i));
-            }
-            // Korrekturen
-            dateValue = iab.GetAltbestandAngelegtInWJVon();
-            if (dateValue > DateTime.MinValue)
-            {
-                AltbestandAngelegtInWJVon = dateValue.ToString("dd.MM.yyyy");
-            }
-            // Datensatz
-            Erfasser = iab.GetErfasser();
-            dateValue = iab.GetErfassungDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                ErfassungsDatum = dateValue.ToString("dd.MM.yyyy");
-            }
-            LetzterAenderer = iab.GetLetzterAenderer();
-            dateValue = iab.GetLetzteAenderungDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                LetzteAenderungDatum = dateValue.ToString("dd.MM.yyyy");
-            }
-            // IAB-Belege
-            IABBelege = new List<IABBelegTableItem>();
-            // The voucher count is re-read on every pass, so the loop runs to the current count
-            // each time.
-            for (uint i = 0; i < iab.GetAnzahlIABBelege(); i++)
-            {
-                IInvestitionsabzugsbetragBeleg iabBeleg = null;
-                int result = iab.GetIABBeleg(i, ref iabBeleg);
-                // Only a result of 0 yields a voucher row; any other result adds null so that list
-                // positions still match voucher indexes. Readers of IABBelege must handle null
-                // entries.
-                if (result == 0)
-                {
-                    IABBelege.Add(new IABBelegTableItem(iabBeleg));
-                }
-                else
-                {
-                    IABBelege.Add(null);
-                }
-            }
-        }
-        #endregion
-        #region member
+      // The level is set before Init because Init adds one dash per level to Nummer.
+      _level = level;
+      // Groups and totals are shown bold, and individual assets (Wirtschaftsgut) are not.
+      if (position.PosArt == PositionsArt.Wirtschaftsgut)
+      {
+        Bold = false;
+      }
+      else
+      {
+        Bold = true;
+      }
 
-        #region Allgemein 
-        public string EindeutigeID { get; set; }
-        public string Bezeichnung { get; set; }
-        public string Bildungsdatum { get; set; }
-        // Nur bei Erstmals hinterlegung von Altbestand (IAB wurde nicht direkt in der gleichen Anlage erfasst und bereits mit einem Wirtschaftsgut verrechnet)
-        public string AltbestandAngelegtInWJVon { get; set; }        
-        public uint VollstaendigeAufloesungWJ { get; set; }
-        #endregion
-        #region Bildung 
-        // Voraussichtliche Nutzung
-        public List<decimal> VoraussichtlicheAKHK { get; set; }
-        public List<decimal> BildungBetrag { get; set; } 
-        #endregion
-        #region Anschaffung 
-        public List<string> AnschaffungDatum { get; set; }
-        public List<decimal> AnschaffungAKHK { get; set; }
-        public List<decimal> AnschaffungBetrag { get; set; }
-        public List<string> HinterlegtesWirtschaftsgut { get; set; }
-        // Bewegung am Wirtschaftsgut 
-        public List<decimal> AnschaffungBewegungAmWirtschaftsgutBetrag { get; set; }
-        public List<bool> AnschaffungBewegungAmWirtschaftsgutHinterlegen { get; set; }
-        #endregion
-        #region Rückgängigmachung 
-        public List<string> RueckgaengigmachungDatum { get; set; }
-        public List<decimal> RueckgaengigmachungAKHK { get; set; }
-        public List<decimal> RueckgaengigmachungBetrag { get; set; }
-        #endregion
-        #region Private Nutzung 
-        /// <summary>
-        /// Not set by the constructor, so it stays false.
-        /// </summary>
-        public bool PrivateNutzung { get; set; }
-        #endregion
-        #region Korrekturen 
-        /// <summary>
-        /// Not set by the constructor, so it stays false.
-        /// </summary>
-        public bool KorrekturenVorgenommen { get; set; }
-        #endregion
-        #region Datensatz 
-        public string Erfasser { get; set; }
-        public string ErfassungsDatum { get; set; }
-        public string LetzterAenderer { get; set; }
-        public string LetzteAenderungDatum { get; set; }
-        #endregion
+      Init(position);
+    }
 
-        #region IAB-Belege
-        public List<IABBelegTableItem> IABBelege { get; set; }
-        #endregion
+    private void Init(IAuswPosition position)
+    {
+      Nummer = "";
+      // With level 2 and position number 17, Nummer becomes "--17".
+      for (int nLevel = 0; nLevel < _level; nLevel++)
+      {
+        Nummer += "-"; 
+      }
+      Nummer += position.Nummer;
+      IAuswPositionWirtschaftsgut wg = position as IAuswPositionWirtschaftsgut;
 
-        #endregion
+      // A ZusatzNummer of 0 is left out. Otherwise 17 with ZusatzNummer 3 at level 2 gives
+      // "--17/3".
+      if (wg != null && wg.ZusatzNummer > 0)
+      {
+        Nummer += "/";
+        Nummer += wg.ZusatzNummer;
+      }
+
+      Bezeichnung = position.Bezeichnung;
+      // Non-asset positions have no acquisition date or depreciation type, so these two stay unset
+      // for them.
+      if (wg != null)
+      {
+        Anschaffungsdatum = wg.AnschaffungsDatum
+          .ToString("dd.MM.yyyy");
+        AfAArt = wg.AbschreibungsArt.ToString();
+      }
+
+      // Every figure comes from the position's own GetWert, including the totals on group rows.
+      BW_Beginn = position.GetWert(AnlWert.BW_Beginn);
+      BW_Zugang = position.GetWert(AnlWert.BW_Zugang);
+      BW_Abgang = position.GetWert(AnlWert.BW_Abgang);
+      BW_Umbuchung = position.GetWert(AnlWert.BW_Umbuchung);
+      BW_Abschreibung = position.GetWert(AnlWert.BW_Abschreibung);
+      BW_Ende = position.GetWert(AnlWert.BW_Ende);
+      AfA_Beginn = position.GetWert(AnlWert.AfA_Beginn);
+      AfA_Zugang = position.GetWert(AnlWert.AfA_Zugang);
+      AfA_Abgang = position.GetWert(AnlWert.AfA_Abgang);
+      AfA_Umbuchung = position.GetWert(AnlWert.AfA_Umbuchung);
+      AfA_Zuschreibung = position.GetWert(AnlWert.AfA_Zuschr);
+      AfA_Ende = position.GetWert(AnlWert.AfA_Ende);
+      AKHK_Beginn = position.GetWert(AnlWert.AKHK_Beginn);
+      AKHK_Zugang = position.GetWert(AnlWert.AKHK_Zugang);
+      AKHK_Abgang = position.GetWert(AnlWert.AKHK_Abgang);
+      AKHK_Umbuchung = position.GetWert(AnlWert.AKHK_Umbuchung);
+      AKHK_Ende = position.GetWert(AnlWert.AKHK_Ende);
+      Zuschreibung_Gesamt = position.GetWert(AnlWert.Zuschreibung_gesamt);
+      SonderAfA_Paragraph7g = position.GetWert(AnlWert.SonderAfA_7g); 
+      SonderAfA = position.GetWert(AnlWert.SonderAfA);
+      IAB = position.GetWert(AnlWert.IAB);
+      EBilanz_PlanmAfA = position.GetWert(AnlWert.EBilanz_PlanmAfA);
+      EBilanz_AusserplanmAfA = position.GetWert(AnlWert.EBilanz_AusserplanmAfA); 
+      EBilanz_AfANichtZuordenbar = position.GetWert(AnlWert.EBilanz_AfANichtZuordenbar);
+      Fremdkaptial_Zinsen = position.GetWert(AnlWert.Fremdkapitalzinsen); 
     }
 
     /// <summary>
-    /// Display row for one booking voucher of an investment-deduction record; unset dates stay
-    /// null.
+    /// Flattens the whole subtree depth-first into this row's single SubItems list. The tree shape
+    /// is kept only through the level, which becomes the dash prefix. Direct children get the level
+    /// that was passed in, and each deeper generation gets one more.
     /// </summary>
-    internal class IABBelegTableItem
+    protected void FillSubItems(IAuswPosition position, int level)
     {
-        #region constructor
-        public IABBelegTableItem(IInvestitionsabzugsbetragBeleg iabBeleg)
-        {
-            // Ansehen + Ändern
-            ID = iabBeleg.GetID();
-            DateTime dateValue = iabBeleg.GetDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                Datum = dateValue.ToString("dd.MM.yyyy");
-            }
-            Buchungsschluessel = iabBeleg.GetBuchungsschluessel();
-            Betrag = iabBeleg.GetBetrag();
-            Buchungstext = iabBeleg.GetBuchungstext();
-            FibuKonto = iabBeleg.GetFibuKonto();
-            FibuGegenkonto = iabBeleg.GetFibuGegenkonto();
-            BelegStatus = iabBeleg.GetBelegStatus();
-
-            // Änderung
-            AenderungHauptbeleg = iabBeleg.GetAenderungHauptbeleg();
-            // Filled whether or not AenderungHauptbeleg is set.
-            AenderungHauptbelegID = iabBeleg.GetAenderungHauptbelegID();
-
-            // Zusatzinformation
-            BelegHerkunft = iabBeleg.GetBelegHerkunft();
-            dateValue = iabBeleg.GetBuchDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                BuchDatum = dateValue.ToString("dd.MM.yyyy");
-            }
-            dateValue = iabBeleg.GetFibuVerbuchtDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                FibuVerbuchtDatum = dateValue.ToString("dd.MM.yyyy");
-            }
-
-            // Datensatz
-            Erfasser = iabBeleg.GetErfasser();
-            dateValue = iabBeleg.GetErfassungsdatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                Erfassungsdatum = dateValue.ToString("dd.MM.yyyy");
-            }
-            LetzterAenderer = iabBeleg.GetLetzterAenderer();
-            dateValue = iabBeleg.GetLetzteAenderungDatum();
-            if (dateValue > DateTime.MinValue)
-            {
-                LetzteAenderungDatum = dateValue.ToString("dd.MM.yyyy");
-            }
-
-            // Links the voucher back to its record, which can be compared with that record's
-            // EindeutigeID.
-            IABID = iabBeleg.GetIABID();
-        }
-        #endregion
-        #region member
-
-        #region Ansehen + Ändern
-        public ulong ID { get; set; }
-        public string Datum { get; set; }
-        public IABBelegBuchungsschluessel Buchungsschluessel { get; set; }
-        public decimal Betrag { get; set; }
-        public string Buchungstext { get; set; }
-        public decimal FibuKonto { get; set; }
-        public decimal FibuGegenkonto { get; set; }
-        public BewegungStatus BelegStatus { get; set; }
-        #endregion
-        #region Änderung
-        public bool AenderungHauptbeleg { get; set; }
-        public ulong AenderungHauptbelegID { get; set; }
-        #endregion
-        #region Zusatzinformation
-        public BewegungHerkunft BelegHerkunft { get; set; }
-        public string BuchDatum { get; set; }
-        public string FibuVerbuchtDatum { get; set; }
-        #endregion
-        #region Datensatz
-        public string Erfasser { get; set; }
-        public string Erfassungsdatum { get; set; }
-        public string LetzterAenderer { get; set; }
-        public string LetzteAenderungDatum { get; set; }
-        #endregion
-        public ulong IABID { get; set; }
-        #endregion
+      foreach (IAuswPosition subPosition in position.Unterpositionen)
+      {
+        SubItems.Add(new TableItem(subPosition, level));
+        // The recursion runs right after each child is added, so a child's descendants follow it
+        // directly in the list.
+        FillSubItems(subPosition, level + 1);
+      }
     }
-    #endregion
 
-    #endregion
+    /// <summary>
+    /// nRow indexes the flattened list, so it counts every descendant, not only direct children.
+    /// </summary>
+    public override BaseTableItem GetSubItem(int nRow)
+    {
+      return SubItems[nRow]; 
+    }
+
+    public List<TableItem> SubItems { get { return _subItems; } }
+
+    public string Nummer { get; set; }
+    public string Bezeichnung { get; set; }
+    public string Anschaffungsdatum { get; set; }
+    public string AfAArt { get; set; }
+    public decimal BW_Beginn { get; set; }
+    public decimal BW_Zugang { get; set; }
+    public decimal BW_Abgang { get; set; }
+    public decimal BW_Umbuchung { get; set; }
+    public decimal BW_Abschreibung { get; set; }
+    public decimal BW_Ende { get; set; }
+    public decimal AfA_Beginn { get; set; }
+    public decimal AfA_Zugang { get; set; }
+    public decimal AfA_Abgang { get; set; }
+    public decimal AfA_Umbuchung { get; set; }
+    public decimal AfA_Zuschreibung { get; set; }
+    public decimal AfA_Ende { get; set; }
+    public decimal AKHK_Beginn { get; set; }
+    public decimal AKHK_Zugang { get; set; }
+    public decimal AKHK_Abgang { get; set; }
+    public decimal AKHK_Umbuchung { get; set; }
+    public decimal AKHK_Ende { get; set; }
+    public decimal Zuschreibung_Gesamt { get; set; }
+    public decimal SonderAfA { get; set; }
+    public decimal SonderAfA_Paragraph7g { get; set; }
+    public decimal IAB { get; set; }
+    public decimal EBilanz_PlanmAfA { get; set; }
+    public decimal EBilanz_AusserplanmAfA { get; set; }
+    public decimal EBilanz_AfANichtZuordenbar { get; set; }
+    public decimal Fremdkaptial_Zinsen { get; set; }
+
+    List<TableItem> _subItems = new List<TableItem>();
+  }
 }

@@ -109,7 +109,7 @@ namespace AnlRConnectTestApp.Tests
     [Theory]
     [InlineData(true, 2000u, "Beispiel KG", "Ladentheke")]
     [InlineData(false, 1000u, "Muster GmbH", "Drehmaschine DM 300")]
-    public void Job1_MandantWaehlen_ZeigtSeineDaten(bool doppelklick, uint mandant, string name, string wg)
+    public void MandantWaehlen_ZeigtSeineDaten(bool doppelklick, uint mandant, string name, string wg)
     {
       Assert.Equal(mandant, Oeffnen(mandant, doppelklick));
       Assert.StartsWith(name + " 01.01.2026", _form.Text);
@@ -117,7 +117,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job2_Anlagenspiegel_EbenenWerteFettFilter()
+    public void Anlagenspiegel_EbenenWerteFettFilter()
     {
       Oeffnen();
       GridView view = Reiter("Anlagenspiegel");
@@ -137,7 +137,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job3_AfAVorschau_JahreMonateBuchwert()
+    public void AfAVorschau_JahreMonateBuchwert()
     {
       Oeffnen();
       GridView view = Reiter("Vorschau");
@@ -153,7 +153,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job4_IAB_DatumJahreBelege()
+    public void IAB_DatumJahreBelege()
     {
       Oeffnen();
       GridView view = Reiter("IAB");
@@ -168,7 +168,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job5_Programmverbindung_ZuordnungJeBuchungstyp()
+    public void Programmverbindung_ZuordnungJeBuchungstyp()
     {
       Oeffnen();
       GridView view = Reiter("Programmverbindung");
@@ -182,7 +182,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job6_Wirtschaftsgueter_NurBewegungenDesJahres()
+    public void Wirtschaftsgueter_NurBewegungenDesJahres()
     {
       Oeffnen();
       GridView view = Reiter("WG");
@@ -194,7 +194,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job7_NeuesWirtschaftsgut_ErscheintInAllenTabellen()
+    public void NeuesWirtschaftsgut_ErscheintInAllenTabellen()
     {
       Oeffnen();
       _schritte.Enqueue(f =>
@@ -228,7 +228,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job7_SonderAfAOhneJahresbetraege_WirdGespeichert()
+    public void SonderAfAOhneJahresbetraege_WirdGespeichert()
     {
       Oeffnen();
       Exception fehler = null;
@@ -251,7 +251,7 @@ namespace AnlRConnectTestApp.Tests
     }
 
     [Fact]
-    public void Job8_FehlendeTaxonomien_KontenOhneZuordenbareAfA()
+    public void FehlendeTaxonomien_KontenOhneZuordenbareAfA()
     {
       Oeffnen();
       List<object> konten = null;
