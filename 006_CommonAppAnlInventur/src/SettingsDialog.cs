@@ -29,12 +29,12 @@ namespace Common.App.Anl.Inventur
         /// groupRoot, groupKonto and groupStandort must not be null. colAnlNummer may be null, in
         /// which case the asset-number level is never synced back.
         /// </summary>
-        internal void Init(DateTime wjBeginn, Filter filter, uint mandtNr, GridColumn groupRoot, 
+        internal void Init(DateTime wjBeginn, Filter filter, uint mandantNr, GridColumn groupRoot, 
             GridColumn groupKonto, GridColumn groupStandort, GridColumn colAnlNummer)
         {
             this.wjBeginn = wjBeginn;
             this.filter = filter;
-            mandant = mandtNr;
+            mandant = mandantNr;
             txtKonten.DataBindings.Add("Text", filter, nameof(filter.Konten));
             txtStandorte.DataBindings.Add("Text", filter, nameof(filter.Standorte));
             // OnPropertyChanged pushes each tick into the filter at once. The text boxes keep the
@@ -78,9 +78,9 @@ namespace Common.App.Anl.Inventur
                 if (source != null)
                 {
                     Type type = source.GetType("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
-                    object pObject = source.CreateInstance("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
+                    object dialog = source.CreateInstance("Common.App.Anl.StandortVerwaltung.DialogVerwaltung");
 
-                    if (pObject != null)
+                    if (dialog != null)
                     {
                         MethodInfo method = type.GetMethod("Start");
                         if (method != null)
@@ -88,7 +88,7 @@ namespace Common.App.Anl.Inventur
                             object[] parameters = new object[] { "out standortNummer", mandant.ToString(), wjBeginn.ToString("dd.MM.yyyy"), "1" };
                             // Invoke copies out/ref results back into the argument array, so slot 0 is
                             // read afterwards. If it does not parse as UInt64, nothing is added.
-                            method.Invoke(pObject, parameters);
+                            method.Invoke(dialog, parameters);
                             if (UInt64.TryParse(parameters[0].ToString(), out UInt64 value))
                             {
                                 filter.AddStandort(value);
@@ -212,18 +212,18 @@ namespace Common.App.Anl.Inventur
             }
             if (mainGridColGroupAnlNummer != null)
             {
-                int friendIndex = 0;
-                if (colGruppierungStandort.GroupIndex > friendIndex)
+                int deepestIndex = 0;
+                if (colGruppierungStandort.GroupIndex > deepestIndex)
                 {
-                    friendIndex = colGruppierungStandort.GroupIndex;
+                    deepestIndex = colGruppierungStandort.GroupIndex;
                 }
-                if (colGruppierungFibuKonto.GroupIndex > friendIndex)
+                if (colGruppierungFibuKonto.GroupIndex > deepestIndex)
                 {
-                    friendIndex = colGruppierungFibuKonto.GroupIndex;
+                    deepestIndex = colGruppierungFibuKonto.GroupIndex;
                 }
                 // The asset number always sits one level below the deepest of Konto and Standort.
                 // For example, Konto 1 and Standort 2 give 3; with neither grouped it becomes 1.
-                colGruppierungAnlNummer.GroupIndex = friendIndex + 1;
+                colGruppierungAnlNummer.GroupIndex = deepestIndex + 1;
             }
             SyncGroupCols(false);
             lockLayout = false;
