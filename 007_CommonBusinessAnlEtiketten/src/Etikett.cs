@@ -29,7 +29,7 @@ namespace Common.Business.Anl.Etiketten
     public string InventarNummer { get; set; }
     public string FreiesFeld { get; set; }
     public UInt64 LieferantNummer { get; set; }
-    public string LieferanzBezeichnung { get; set; }
+    public string LieferantBezeichnung { get; set; }
 
     /// <summary>
     /// Parameterless constructor fills fixed sample values, including the current date as purchase
@@ -87,14 +87,14 @@ namespace Common.Business.Anl.Etiketten
 
         // A cost split counts only if at least one distribution falls within the evaluation
         // period; a null list is treated as no split.
-        IKostVerteilungList kostverteillis = wirtschaftsgut.GetKostVerteilungen(KostKreis.Kostenstelle, parameter.AuswBeginn, parameter.AuswEnde);
-        if (kostverteillis != null && kostverteillis.Count > 0)
+        IKostVerteilungList kostenstellenVerteilungen = wirtschaftsgut.GetKostVerteilungen(KostKreis.Kostenstelle, parameter.AuswBeginn, parameter.AuswEnde);
+        if (kostenstellenVerteilungen != null && kostenstellenVerteilungen.Count > 0)
         {
           KostenStelleHasAufteilung = true;
         }
         
-        IKostVerteilungList kosttraegetverteillis = wirtschaftsgut.GetKostVerteilungen(KostKreis.Kostentraeger, parameter.AuswBeginn, parameter.AuswEnde);
-        if (kosttraegetverteillis != null && kosttraegetverteillis.Count > 0)
+        IKostVerteilungList kostentraegerVerteilungen = wirtschaftsgut.GetKostVerteilungen(KostKreis.Kostentraeger, parameter.AuswBeginn, parameter.AuswEnde);
+        if (kostentraegerVerteilungen != null && kostentraegerVerteilungen.Count > 0)
         {
           KostenTraegerHasAufteilung = true;
         }
@@ -128,7 +128,7 @@ namespace Common.Business.Anl.Etiketten
             IPersKonto fibuPersKonto = fibuKonto.GetPersKonto();
             if (fibuPersKonto != null)
             {
-              LieferanzBezeichnung = fibuPersKonto.GetKontakt().Name;
+              LieferantBezeichnung = fibuPersKonto.GetKontakt().Name;
             }
           }
         }

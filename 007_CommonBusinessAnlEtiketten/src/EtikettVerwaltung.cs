@@ -85,20 +85,20 @@ namespace Common.Business.Anl.Etiketten
 
       IAuswPosition wurzelPos = wj.LoadAuswertung(parameter).WurzelPosition;
 
-      foreach (IAuswPosition wgPos1 in wurzelPos.Unterpositionen)
+      foreach (IAuswPosition kontoPos in wurzelPos.Unterpositionen)
       {
-        foreach (IAuswPosition wgPos2 in wgPos1.Unterpositionen)
+        foreach (IAuswPosition unterPos in kontoPos.Unterpositionen)
         {
-          IAuswPositionWirtschaftsgut wgPos = wgPos2 as IAuswPositionWirtschaftsgut;
+          IAuswPositionWirtschaftsgut wgPos = unterPos as IAuswPositionWirtschaftsgut;
 
           if (wgPos != null)
           {
             // The outer position's number serves as the account number for the asset lookup; a
             // negative variant number makes Convert.ToUInt32 throw.
-            IWirtschaftsgut wg = wj.WirtschaftsgutVerwaltung.FindWirtschaftsgut(wgPos1.Nummer, wgPos.Nummer, wgPos.ZusatzNummer,
+            IWirtschaftsgut wg = wj.WirtschaftsgutVerwaltung.FindWirtschaftsgut(kontoPos.Nummer, wgPos.Nummer, wgPos.ZusatzNummer,
                                  Convert.ToUInt32(NummerAfAVariante));
 
-            Etikett etikett = new Etikett(wgPos, wgPos1, wg, parameter, this, fibuWj);
+            Etikett etikett = new Etikett(wgPos, kontoPos, wg, parameter, this, fibuWj);
             Add(etikett);
           }
         }
@@ -225,8 +225,8 @@ namespace Common.Business.Anl.Etiketten
             bisString = searchStrg.Substring(iSep + 1);
           }
 
-          PositionFilterItem localItem = new PositionFilterItem(Convert.ToUInt64(vonString), Convert.ToUInt64(bisString));
-          parameter.PositionenFilter.Add(localItem);
+          PositionFilterItem filterItem = new PositionFilterItem(Convert.ToUInt64(vonString), Convert.ToUInt64(bisString));
+          parameter.PositionenFilter.Add(filterItem);
         }
       } while (filterListeStr.Length > 0);
     }

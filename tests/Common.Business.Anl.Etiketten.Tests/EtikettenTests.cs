@@ -46,7 +46,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     }
 
     [Fact]
-    public void Job1_EinEtikettJeWirtschaftsgut()
+    public void EinEtikettJeWirtschaftsgut()
     {
       EtikettVerwaltung verwaltung = Verwaltung();
 
@@ -57,10 +57,10 @@ namespace Common.Business.Anl.Etiketten.Tests
       Assert.Equal(("Technische Anlagen und Maschinen", "Drehmaschine DM 300", "INV-0001"), (dreh.FibuKontoBez, dreh.WgBezeichnung, dreh.InventarNummer));
       Assert.Equal((100UL, "Fertigung", 10UL, "Serienfertigung"), (dreh.KostenStelleNummer, dreh.KostenStelleBez, dreh.KostenTraegerNummer, dreh.KostenTraegerBez));
       Assert.Equal((4UL, "Werkstatt", new DateTime(2022, 3, 15)), (dreh.StandortNummer, dreh.StandortBez, dreh.DatumAnschaffung));
-      Assert.Equal(("DM300-4711", 70001UL, "Schmidt Büromöbel KG"), (dreh.FreiesFeld, dreh.LieferantNummer, dreh.LieferanzBezeichnung));
+      Assert.Equal(("DM300-4711", 70001UL, "Schmidt Büromöbel KG"), (dreh.FreiesFeld, dreh.LieferantNummer, dreh.LieferantBezeichnung));
       Etikett laptop = verwaltung[3];
       Assert.Equal((0UL, true, false), (laptop.KostenStelleNummer, laptop.KostenStelleHasAufteilung, laptop.KostenTraegerHasAufteilung));
-      Assert.Equal((0UL, null), (verwaltung[5].StandortNummer, verwaltung[5].LieferanzBezeichnung));
+      Assert.Equal((0UL, null), (verwaltung[5].StandortNummer, verwaltung[5].LieferantBezeichnung));
     }
 
     [Theory]
@@ -69,7 +69,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     [InlineData(PositionsArt.WirtschaftsgutPosition, "", "500", "999", "520 1")]
     [InlineData(PositionsArt.WirtschaftsgutPosition, "420", "500", "999", "420 1|420 2")]
     [InlineData(PositionsArt.Wirtschaftsgut, "", "1", "x", "420 1|420 2|480 1|480 2|480 2/1|480 3|520 1")]
-    public void Job2_FilterListeUndBereich(PositionsArt nach, string liste, string von, string bis, string erwartet)
+    public void FilterListeUndBereich(PositionsArt nach, string liste, string von, string bis, string erwartet)
     {
       EtikettVerwaltung verwaltung = Verwaltung();
       verwaltung.GliederungNach = nach;
@@ -83,7 +83,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     }
 
     [Fact]
-    public void Job3_CsvKopfUndZeilen()
+    public void CsvKopfUndZeilen()
     {
       EtikettVerwaltung verwaltung = Verwaltung();
       Assert.True(verwaltung.AnalyzeContent());
@@ -112,7 +112,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     [Theory]
     [InlineData(4711u, "01.01.2026", "Konnte Mandant 4711 nicht laden.")]
     [InlineData(1000u, "01.01.2025", "Kein Wirtschaftsjahr zum")]
-    public void Job4_FehlerGebenFalseUndTrace(uint mandant, string beginn, string meldung)
+    public void FehlerGebenFalseUndTrace(uint mandant, string beginn, string meldung)
     {
       TraceSource quelle = (TraceSource)typeof(EtikettVerwaltung).Assembly.GetType("Common.Business.Anl.Etiketten.Tracing")
         .GetField("Trace", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
@@ -137,7 +137,7 @@ namespace Common.Business.Anl.Etiketten.Tests
     }
 
     [Fact]
-    public void Job4_UnbekannterAuswertungskreisWirft()
+    public void UnbekannterAuswertungskreisWirft()
     {
       Assert.Throws<InvalidOperationException>(() => Verwaltung(kreis: 7).AnalyzeContent());
     }
