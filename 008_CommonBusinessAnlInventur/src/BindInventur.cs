@@ -84,7 +84,7 @@ namespace Common.Business.Anl.Inventur
             
             // Created lazily, so it stays null when no stocktake contains a scrapped entry; the
             // final loop checks for null.
-            Dictionary<string, List<BindInventurEntry>> dicPotentialCommitted = null;
+            Dictionary<string, List<BindInventurEntry>> dicVerschrottet = null;
 
             IAnlInventurVerwaltung inventurVw = wj.InventurVerwaltung;
 
@@ -117,19 +117,19 @@ namespace Common.Business.Anl.Inventur
                         {
                             string key = GenerateWgKey(entry.GetFibukonto(), entry.GetAnlagennummer(), entry.GetZusatznummer());
 
-                            if (dicPotentialCommitted == null)
+                            if (dicVerschrottet == null)
                             {
-                                dicPotentialCommitted = new Dictionary<string, List<BindInventurEntry>>();
+                                dicVerschrottet = new Dictionary<string, List<BindInventurEntry>>();
                             }
-                            List<BindInventurEntry> committedDataList = null;
-                            if (!dicPotentialCommitted.TryGetValue(key, out committedDataList))
+                            List<BindInventurEntry> verschrottetListe = null;
+                            if (!dicVerschrottet.TryGetValue(key, out verschrottetListe))
                             {
-                                committedDataList = new List<BindInventurEntry>();
-                                dicPotentialCommitted.Add(key, committedDataList);
+                                verschrottetListe = new List<BindInventurEntry>();
+                                dicVerschrottet.Add(key, verschrottetListe);
                             }
                             // Several stocktakes can report the same asset as scrapped, hence a
                             // list per key.
-                            committedDataList.Add(new BindInventurEntry(inventur, entry, wj, null, null, worker));
+                            verschrottetListe.Add(new BindInventurEntry(inventur, entry, wj, null, null, worker));
                         }
                         else
                         {
@@ -225,10 +225,10 @@ namespace Common.Business.Anl.Inventur
                     IAnlInventurEintrag dummyEntry = wj.InventurVerwaltung.DefaultInventur.Find(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer);
                     BindInventurEntry invEntry = new BindInventurEntry(wj.InventurVerwaltung.DefaultInventur, dummyEntry, wj, wg, null, worker);
 
-                    List<BindInventurEntry> committedList;
-                    if(dicPotentialCommitted != null && dicPotentialCommitted.TryGetValue(GenerateWgKey(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer), out committedList))
+                    List<BindInventurEntry> verschrottetListe;
+                    if(dicVerschrottet != null && dicVerschrottet.TryGetValue(GenerateWgKey(wg.FibuKonto, wg.Nummer, wg.ZusatzNummer), out verschrottetListe))
                     {
-                        foreach(BindInventurEntry committedEntry in committedList)
+                        foreach(BindInventurEntry verschrottetEntry in verschrottetListe)
                         {
                             // Notes from several scrapped entries are joined with CRLF, each prefixed
                             // with the employee when both note and employee are present, for example
@@ -237,12 +237,12 @@ namespace Common.Business.Anl.Inventur
                             {
                                 invEntry.InventurNotiz += "\r\n";
                             }
-                            if (!string.IsNullOrWhiteSpace(committedEntry.InventurNotiz) && !string.IsNullOrWhiteSpace(committedEntry.Mitarbeiter))
+                            if (!string.IsNullOrWhiteSpace(verschrottetEntry.InventurNotiz) && !string.IsNullOrWhiteSpace(verschrottetEntry.Mitarbeiter))
                             {
-                                invEntry.InventurNotiz += committedEntry.Mitarbeiter;
+                                invEntry.InventurNotiz += verschrottetEntry.Mitarbeiter;
                                 invEntry.InventurNotiz += ": ";
                             }
-                            invEntry.InventurNotiz += committedEntry.InventurNotiz;
+                            invEntry.InventurNotiz += verschrottetEntry.InventurNotiz;
                         }
                     }
 

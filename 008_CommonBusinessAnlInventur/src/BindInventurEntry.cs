@@ -419,9 +419,9 @@ namespace Common.Business.Anl.Inventur
         {
 
             this.DorrinexBezeichnung = wg?.Bezeichnung;
-            this.DorrinexFibukonto = (ulong)(wg?.FibuKonto ?? 0);
-            this.DorrinexAnlNummer = (ulong)(wg?.Nummer ?? 0);
-            this.DorrinexZusatzNummer = (ulong)(wg?.ZusatzNummer ?? 0);
+            this.DorrinexFibukonto = wg?.FibuKonto ?? 0;
+            this.DorrinexAnlNummer = wg?.Nummer ?? 0;
+            this.DorrinexZusatzNummer = wg?.ZusatzNummer ?? 0;
             this.FibuKontoBezeichnung = wg?.FibuKontoKurzBezeichnung ?? "";
             this.dorrinexOriginalInventarnummer = wg?.InventarNummer;
             // Kept equal for unlabelled entries so IsInventarnummerDiff stays false.

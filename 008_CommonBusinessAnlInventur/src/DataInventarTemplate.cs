@@ -134,21 +134,21 @@ namespace Common.Business.Anl.Inventur
             /// <summary>
             /// Gets a value indicating whether Gets
             /// </summary>
-            public readonly bool UseTextDeliiter;
+            public readonly bool UseTextDelimiter;
 
             /// <summary>
             /// Initializes a new instance of the <see cref="CsvData"/> struct.
             /// </summary>
             /// <param name="lineName">lineName</param>
             /// <param name="value">value</param>
-            /// <param name="useTextDeliiter">userTxtDeliiter</param>
-            public CsvData(string lineName, string value, bool useTextDeliiter)
+            /// <param name="useTextDelimiter">useTextDelimiter</param>
+            public CsvData(string lineName, string value, bool useTextDelimiter)
             {
                 // Every value is sanitized once here, so FormatDataForCsv writes nothing that
                 // would split a field or a line.
                 this.LineName = lineName;
                 this.Value = DataInventarTemplate.SanitizeString(value);
-                this.UseTextDeliiter = useTextDeliiter;
+                this.UseTextDelimiter = useTextDelimiter;
             }
         }
 
@@ -205,7 +205,7 @@ namespace Common.Business.Anl.Inventur
                 lineCounter++;
 
                 // Werte aus der CsvData struct-Liste holen
-                lineInfo.AddRange(csvData.Select(data => new CsvFieldInfo { FieldValue = data.Value, TextDelimiter = data.UseTextDeliiter }));
+                lineInfo.AddRange(csvData.Select(data => new CsvFieldInfo { FieldValue = data.Value, TextDelimiter = data.UseTextDelimiter }));
 
                 lineInfoList.Add(lineInfo);
             }

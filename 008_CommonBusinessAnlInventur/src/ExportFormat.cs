@@ -10,20 +10,20 @@ namespace Common.Business.Anl.Inventur
             CSV
         }
 
-        private InventurExportFormat _activExportFormat;
+        private InventurExportFormat _activeExportFormat;
         /// <summary>
         /// Gibt das aktuelle Exportformat zurück
         /// </summary>
         public InventurExportFormat GetActiveExportFormat()
         {
-            return _activExportFormat;
+            return _activeExportFormat;
         }
         /// <summary>
         /// Setze das aktuelle Exportformat
         /// </summary>
-        public void SetActivExportFormat(InventurExportFormat exportFormat)
+        public void SetActiveExportFormat(InventurExportFormat exportFormat)
         {
-            _activExportFormat = exportFormat;
+            _activeExportFormat = exportFormat;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Common.Business.Anl.Inventur
         /// <param name="message">The message.</param>
         internal static void Error(string message)
         {
-            ((System.Diagnostics.TraceSource)trace).TraceEvent(TraceEventType.Error, 0, message);
+            trace.TraceEvent(TraceEventType.Error, 0, message);
         }
 
         /// <summary>

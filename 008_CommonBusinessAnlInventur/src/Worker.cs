@@ -341,9 +341,9 @@ namespace Common.Business.Anl.Inventur
         {
             var project = GetAnlProject();
             var importData = new DataInventarTemplate(project);
-            // Reads the file first; the line count is returned even when no fiscal year exists and
+            // Reads the file first; the error count is returned even when no fiscal year exists and
             // nothing is imported.
-            var lines = importData.Import(path);
+            var errors = importData.Import(path);
             var wj = GetWirtschaftsjahr();
             if (wj != null)
             {
@@ -360,7 +360,7 @@ namespace Common.Business.Anl.Inventur
                 }
             }
 
-            return lines.Count();
+            return errors.Count();
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Common.Business.Anl.Inventur
             }
         }
 
-        private void ImportWgsOhneEtikett(IEnumerable<DataWirtschaftsgut> wgOhneWirtschaftsgutListe, IAnlWirtschaftsjahr wj)
+        private void ImportWgsOhneEtikett(IEnumerable<DataWirtschaftsgut> wgOhneEtikettListe, IAnlWirtschaftsjahr wj)
         {
             var inventur = wj.InventurVerwaltung.Any() ? wj.InventurVerwaltung.First() : wj.InventurVerwaltung.CreateInventur();
             if (inventur.BeginUpdate(inventur.GetContext()) == 0)
@@ -477,7 +477,7 @@ namespace Common.Business.Anl.Inventur
                 }
 
                 inventur.SetStatus(InventurStatusEnum.Offen);
-                foreach (var wg in wgOhneWirtschaftsgutListe)
+                foreach (var wg in wgOhneEtikettListe)
                 {
                     // Each unlabelled row creates a record and an entry that share one key, which
                     // links the two.

@@ -51,7 +51,7 @@ namespace Common.Business.Anl.Inventur.Tests
         private const string Kopf = "MdNr;MdKurzBez;WJBeginn;WJEnde;InventarNr;FibuKonto;AnlagenNr;ZusatzNr;AnlagenKurzBez;Menge;StandortNr;StandortBez;Kommentar;Status;ErfassungsDatum";
 
         [Fact]
-        public void Job1_ExportToCsv()
+        public void ExportToCsv()
         {
             Assert.Null(worker.GetLastInventarDatenExportDate());
             worker.ExportToCsv(Datei("vorlage.csv"));
@@ -65,7 +65,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job2_ExportToJson()
+        public void ExportToJson()
         {
             worker.ExportToJson(Datei("vorlage.json"));
 
@@ -84,7 +84,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job3_ImportCsv()
+        public void ImportCsv()
         {
             string gestern = DateTime.Today.AddDays(-1).ToString("dd.MM.yyyy");
             string datei = Csv("1000;\"Muster GmbH\";01.01.2026;31.12.2026;",
@@ -117,7 +117,7 @@ namespace Common.Business.Anl.Inventur.Tests
         [InlineData("2000;\"Andere\";01.01.2026;31.12.2026;", "Falscher Mandant", "\"INV-0001\";420;1;0;\"Drehmaschine\";2;2;\"\";\"\";Gescannt;")]
         [InlineData("1000;\"Muster GmbH\";01.01.2025;31.12.2025;", "Falsches Wirtschaftsjahr", "\"INV-0001\";420;1;0;\"Drehmaschine\";2;2;\"\";\"\";Gescannt;")]
         [InlineData("2000;\"Andere\";01.01.2026;31.12.2026;", "Falscher Mandant", "\"\";0;0;0;\"Stuhl\";5;4;\"\";\"neu\";Neu;")]
-        public void Job3_ImportCsv_FremdeDatei(string mdWj, string meldung, string zeile)
+        public void ImportCsv_FremdeDatei(string mdWj, string meldung, string zeile)
         {
             string datei = Csv(mdWj, zeile);
 
@@ -125,7 +125,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job4_RefreshInventurAuswertung()
+        public void RefreshInventurAuswertung()
         {
             BindInventur bind = worker.RefreshInventurAuswertung();
 
@@ -136,7 +136,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job5_BulkExecuteWgAction()
+        public void BulkExecuteWgAction()
         {
             BindInventur bind = worker.RefreshInventurAuswertung();
             BindInventurEntry tisch = Eintrag(bind.ErfassteWg, "480-1");
@@ -159,7 +159,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job6_WgZuordnen()
+        public void WgZuordnen()
         {
             BindInventur bind = worker.RefreshInventurAuswertung();
             worker.WgZuordnen(bind, bind.WgOhneEtikett.Single(), Eintrag(bind.NichtErfassteWg, "480-3"));
@@ -178,7 +178,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job6_UeberDieIdZugeordnetesWgOhneEtikettIstErfasst()
+        public void UeberDieIdZugeordnetesWgOhneEtikettIstErfasst()
         {
             // The entry without label holds only the id of the shelf 480-3, not its numbers.
             JObject daten = JObject.Parse(File.ReadAllText(Datei("hostdata.json")));
@@ -194,7 +194,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job7_HostLinks()
+        public void HostLinks()
         {
             var links = new List<string>();
             ApplicationFactory.Application.LinkHandler = link => { links.Add(link); return true; };
@@ -219,7 +219,7 @@ namespace Common.Business.Anl.Inventur.Tests
         }
 
         [Fact]
-        public void Job8_FilterSperreUndLoeschen()
+        public void FilterSperreUndLoeschen()
         {
             Assert.Equal(new[] { "Alle Inventuren", "Inventur 2026 vom 30.11.2026, Meier" }, worker.GetInventurFilterItems().Select(i => i.ToString()));
 
